@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// Desactivate zone.
+/// </summary>
+public class DesactivateZone : MonoBehaviour {
+	
+	public GameObject zone;
+	public int zona;
+	
+	/// <summary>
+	/// Start this instance.
+	/// </summary>
+	void Start () {
+	}
+	
+	// Update is called once per frame
+    void Update() {
+    }
+	
+	/// <summary>
+	/// Raises the trigger enter event.
+	/// </summary>
+	/// <param name='other'>
+	/// Other.
+	/// </param>
+	void OnTriggerEnter(Collider other) {		
+		if(other.gameObject.tag=="Player" && zone.active){
+			// Enemies are put to sleep before the zone goes inactive: the reverse order of
+			// ActivateZone.
+			CoreManager.Level.sleepEnemies("zona"+zona.ToString());
+			zone.SetActiveRecursively(false);
+		}
+	}
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+
+/// <summary>
+/// Fire script.
+/// </summary>
+public class FireScript : MonoBehaviour {
+
+	/// <summary>
+	/// The damage.
+	/// </summary>
+	private float Damage;
+	private bool activated;
+	private float currentTime;
+	
+	/// <summary>
+	/// Sets the activated.
+	/// </summary>
+	/// <param name='newVal'>
+	/// New value.
+	/// </param>
+	public void setActivated(bool newVal){
+		// Resetting the timer means the first contact after any switch does damage right away.
+		activated = newVal;
+		currentTime = 0;
+	}
+	
+	/// <summary>
+	/// Sets the damage.
+	/// </summary>
+	/// <param name='Damage'>
+	/// Damage.
+	/// </param>
+	public void setDamage(float Damage){
+		this.Damage = Damage;
+	}
+	
+	/// <summary>
+	/// Raises the trigger stay event.
+	/// </summary>
+	/// <param name='other'>
+	/// Other.
+	/// </param>
+	void OnTriggerStay(Collider other) {
+		if(activated){
+			if (other.CompareTag("Player")){
+				// Damage repeats every 2 seconds while the player stays inside. The countdown only
+				// advances on frames where the player is in the trigger.
+				if(currentTime<=0){
+					currentTime = 2f;
+					other.SendMessage("ApplyDamage", Damage);
+				}else{
+					currentTime-=Time.deltaTime;
+				}
+			}
+		}else{
+			// While inactive the timer is kept at 0, so contact right after turning on hurts at
+			// once.
+			currentTime = 0;
+		}
+	}
+}

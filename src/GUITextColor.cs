@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets the text's font colour once, fully transparent, from the three Inspector components (0 to 1
+/// each).
+/// </summary>
+public class GUITextColor : MonoBehaviour
+{
+    public float red;
+    public float green;
+    public float blue;
+   
+    private void Awake()
+    {
+        // Alpha 0 keeps the text invisible until something fades it in. Awake runs before Start,
+        // so TextFadeInOut on the same object reads these RGB values as its originals. The font
+        // material is shared by every GUIText using that font.
+        GetComponent<GUIText>().font.material.color = new Color(red, green, blue, 0);
+    }
+
+    private void Update()
+    {
+    
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Particle off on.
+/// </summary>
+public class ParticleOffOn : MonoBehaviour {
+	
+	/// <summary>
+	/// Start this instance.
+	/// </summary>
+	void Start () {
+	}
+	
+	/// <summary>
+	/// Update this instance.
+	/// </summary>
+	void Update () {
+	}
+
+	/// <summary>
+	/// Particles the off.
+	/// </summary>
+	public void ParticleOff (){
+		// Turns emission on or off; particles already emitted run out on their own.
+		particleEmitter.emit = false;
+	}
+
+	/// <summary>
+	/// Particles the on.
+	/// </summary>
+	public void ParticleOn (){
+		particleEmitter.emit = true;
+	}	
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Shaman_Limits : MonoBehaviour {
+	
+	public Transform ShamanPlayer;
+	public Transform Limit_Left;
+	public Transform Limit_Right;
+		
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+
+	/// <summary>
+	/// Runs in LateUpdate so the clamp sees the position after every Update has moved the player.
+	/// Only x is clamped; y and z are kept.
+	/// </summary>
+	void LateUpdate () {
+		if (ShamanPlayer.transform.position.x < Limit_Left.transform.position.x) {
+			ShamanPlayer.transform.position = new Vector3(Limit_Left.transform.position.x, ShamanPlayer.transform.position.y, ShamanPlayer.transform.position.z);
+		}
+		// Checked after the left limit, so if the two limits cross, the right limit wins.
+		if (ShamanPlayer.transform.position.x > Limit_Right.transform.position.x) {
+			ShamanPlayer.transform.position = new Vector3(Limit_Right.transform.position.x, ShamanPlayer.transform.position.y, ShamanPlayer.transform.position.z);
+		}
+	}
+}

@@ -1,0 +1,82 @@
+using UnityEngine;
+
+/// <summary>
+/// Trampa gargola.
+/// </summary>
+public class TrampaGargola : MonoBehaviour {
+	/// <summary>
+	/// Cycle: state 0 waits timeOff, then state 1 lasts timeOn and shoots every timeBalls seconds.
+	/// Real time is used.
+	/// </summary>
+	double timeLastInterval;
+	double timeShoot;
+	public float timeOff;
+	public float timeOn;
+	public float timeBalls;
+	public int num_balls;
+	private int balls;
+	int state;
+	public float damage;
+		
+	/// <summary>
+	/// Start this instance.
+	/// </summary>
+	void Start() {
+		state = 0;
+		Init();
+	}
+	
+	/// <summary>
+	/// Init this instance.
+	/// </summary>
+	void Init() {
+		timeLastInterval = Time.realtimeSinceStartup;
+		timeShoot = Time.realtimeSinceStartup;
+	}
+	
+	/// <summary>
+	/// Update this instance.
+	/// </summary>
+	void Update () {
+		switch(state){
+		case 0 : 
+			FireOff();
+			break;
+		case 1 :
+			FireOn();
+			break;
+		}
+	}
+	
+	/// <summary>
+	/// Fires the off.
+	/// </summary>
+	void FireOff(){
+		if(Time.realtimeSinceStartup > timeLastInterval + timeOff){
+			state = 1;
+			Init();
+		}
+	}
+	
+	/// <summary>
+	/// Fires the on.
+	/// </summary>
+	void FireOn(){
+		// Example: timeOn 5, timeBalls 1, num_balls 3 gives shots at about 1, 2 and 3 s, then
+		// silence until the cycle ends.
+		if(Time.realtimeSinceStartup > timeLastInterval + timeOn){
+			state = 0;
+			// The ball count is reset only when the on phase ends.
+			balls = 0;
+			Init();
+		}else if(Time.realtimeSinceStartup > timeShoot + timeBalls){
+			if(balls < num_balls){
+				GetComponentInChildren<SourceProjectile>().ShootProjectile();
+				CoreManager.Audio.Play(CoreManager.Audio.TrampaGargolaThrow, transform,0.8f);
+			}
+			timeShoot = Time.realtimeSinceStartup;
+			// Counts past num_balls too; the check above keeps extra shots from firing.
+			balls++;
+		}
+	}
+}
