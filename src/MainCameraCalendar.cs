@@ -85,7 +85,7 @@ public class MainCameraCalendar : MonoBehaviour {
 					CamCalendar.GetComponent<CameraCalendar>().state = CameraCalendar.StateCamera.disable;
 		            CamCalendar.GetComponent<CameraCalendar>().animate = CameraCalendar.AnimateCamera.disable;
 					// The puzzle menu opens only when the puzzle is not animating.
-					if(CalendarAztec.GetComponent<GamePuzzle>().AnimateState == GamePuzzle.AnimateGame.disable){
+					if(CalendarAztec.GetComponent<GamePuzzle>().AnimateState == GamePuzzle.AnimateGame.disabled){
 						CalendarAztec.GetComponent<GamePuzzle>().ActiveMenuText();
 						CalendarAztec.GetComponent<GamePuzzle>().LookMenuInput = true;
 					}

@@ -67,27 +67,27 @@ public class ShamanZones : MonoBehaviour {
 			// enemies are put to sleep.
 			if(zone3.active){
 				zone3.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone3");
+				CoreManager.Level.sleepEnemies("zona3");
 			}
 			if(zone4.active){
 				zone4.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone4");
+				CoreManager.Level.sleepEnemies("zona4");
 			}
 			if(zone5.active){
 				zone5.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone5");
+				CoreManager.Level.sleepEnemies("zona5");
 			}
 			if(zone6.active){
 				zone6.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone6");
+				CoreManager.Level.sleepEnemies("zona6");
 			}
 			if(zone7.active){
 				zone7.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone7");
+				CoreManager.Level.sleepEnemies("zona7");
 			}
 			if(zone8.active){
 				zone8.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone8");
+				CoreManager.Level.sleepEnemies("zona8");
 			}
 			// Zone 9 has no enemy call on either switch.
 			if(zone9.active){
@@ -105,19 +105,19 @@ public class ShamanZones : MonoBehaviour {
 			}
 			if(zone5.active){
 				zone5.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone5");
+				CoreManager.Level.sleepEnemies("zona5");
 			}
 			if(zone6.active){
 				zone6.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone6");
+				CoreManager.Level.sleepEnemies("zona6");
 			}
 			if(zone7.active){
 				zone7.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone7");
+				CoreManager.Level.sleepEnemies("zona7");
 			}
 			if(zone8.active){
 				zone8.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone8");
+				CoreManager.Level.sleepEnemies("zona8");
 			}
 			if(zone9.active){
 				zone9.SetActiveRecursively(false);
@@ -133,7 +133,7 @@ public class ShamanZones : MonoBehaviour {
 			// 780 in zone 2's range also enables zone 4.
 			if(!zone4.active && (int) _respawnPosition.x >773){
 				zone4.SetActiveRecursively(true);
-				CoreManager.Level.awakeEnemies("zone4");
+				CoreManager.Level.awakeEnemies("zona4");
 			}
 		}else if (zone4xMin < (int) _respawnPosition.x && (int) _respawnPosition.x < zone4xMax){			
 			if(zone1.active){
@@ -144,19 +144,19 @@ public class ShamanZones : MonoBehaviour {
 			}
 			if(zone3.active){
 				zone3.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone3");
+				CoreManager.Level.sleepEnemies("zona3");
 			}
 			if(zone6.active){
 				zone6.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone6");
+				CoreManager.Level.sleepEnemies("zona6");
 			}
 			if(zone7.active){
 				zone7.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone7");
+				CoreManager.Level.sleepEnemies("zona7");
 			}
 			if(zone8.active){
 				zone8.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone8");
+				CoreManager.Level.sleepEnemies("zona8");
 			}
 			if(zone9.active){
 				zone9.SetActiveRecursively(false);
@@ -168,7 +168,7 @@ public class ShamanZones : MonoBehaviour {
 			// Same rule: past 708 the next zone, zone 5, is loaded ahead.
 			if(!zone5.active && (int) _respawnPosition.x > 708){
 				zone5.SetActiveRecursively(true);
-				CoreManager.Level.awakeEnemies("zone5");
+				CoreManager.Level.awakeEnemies("zona5");
 			}
 		}else if (zone5xMin < (int) _respawnPosition.x && (int) _respawnPosition.x < zone5xMax){			
 			if(zone1.active){
@@ -179,15 +179,15 @@ public class ShamanZones : MonoBehaviour {
 			}
 			if(zone3.active){
 				zone3.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone3");
+				CoreManager.Level.sleepEnemies("zona3");
 			}
 			if(zone4.active){
 				zone4.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone4");
+				CoreManager.Level.sleepEnemies("zona4");
 			}
 			if(zone8.active){
 				zone8.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone8");
+				CoreManager.Level.sleepEnemies("zona8");
 			}
 			if(zone9.active){
 				zone9.SetActiveRecursively(false);
@@ -200,11 +200,11 @@ public class ShamanZones : MonoBehaviour {
 			// both.
 			if(!zone6.active && (int) _respawnPosition.x >1016){
 				zone6.SetActiveRecursively(true);
-				CoreManager.Level.awakeEnemies("zone6");
+				CoreManager.Level.awakeEnemies("zona6");
 			}
 			if(!zone7.active && (int) _respawnPosition.x >1152){
 				zone7.SetActiveRecursively(true);
-				CoreManager.Level.awakeEnemies("zone7");
+				CoreManager.Level.awakeEnemies("zona7");
 			}
 		}else if (zone7xMin < (int) _respawnPosition.x && (int) _respawnPosition.x < zone7xMax){			
 			if(zone1.active){
@@ -215,19 +215,19 @@ public class ShamanZones : MonoBehaviour {
 			}
 			if(zone3.active){
 				zone3.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone3");
+				CoreManager.Level.sleepEnemies("zona3");
 			}
 			if(zone4.active){
 				zone4.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone4");
+				CoreManager.Level.sleepEnemies("zona4");
 			}
 			if(zone5.active){
 				zone5.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone5");
+				CoreManager.Level.sleepEnemies("zona5");
 			}
 			if(zone6.active){
 				zone6.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone6");
+				CoreManager.Level.sleepEnemies("zona6");
 			}
 			if(zone9.active){
 				zone9.SetActiveRecursively(false);
@@ -239,7 +239,7 @@ public class ShamanZones : MonoBehaviour {
 			// Past 1296 the respawn also loads zone 8.
 			if(!zone8.active && (int) _respawnPosition.x >1296){
 				zone8.SetActiveRecursively(true);
-				CoreManager.Level.awakeEnemies("zone8");
+				CoreManager.Level.awakeEnemies("zona8");
 			}
 		}else if (zone8xMin < (int) _respawnPosition.x && (int) _respawnPosition.x < zone8xMax){			
 			if(zone1.active){
@@ -250,23 +250,23 @@ public class ShamanZones : MonoBehaviour {
 			}
 			if(zone3.active){
 				zone3.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone3");
+				CoreManager.Level.sleepEnemies("zona3");
 			}
 			if(zone4.active){
 				zone4.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone4");
+				CoreManager.Level.sleepEnemies("zona4");
 			}
 			if(zone5.active){
 				zone5.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone5");
+				CoreManager.Level.sleepEnemies("zona5");
 			}
 			if(zone6.active){
 				zone6.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone6");
+				CoreManager.Level.sleepEnemies("zona6");
 			}
 			if(zone7.active){
 				zone7.SetActiveRecursively(false);
-				CoreManager.Level.sleepEnemies("zone7");
+				CoreManager.Level.sleepEnemies("zona7");
 			}
 			if(!zone8.active){
 				zone8.SetActiveRecursively(true);

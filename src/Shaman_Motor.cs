@@ -55,13 +55,13 @@ public class Shaman_Motor : MonoBehaviour
     private Quaternion	activeGlobalPlatformRotation;
     
 	// Get MovingPlatform object
-	public MovingPlatform  	movingPlatform;
-	public MovingFallPlatform		movingFallPlatform;
-	public MovingPlatformUpDown		movingPlatformUpDown;
-	public MovementRiseDeep			movementRiseDeep;
-	public MovementRiseDeepChild	movementRiseDeepChild;
-	public MovingPlatformBalanceA	movingPlatformBalanceA;
-	public MovingPlatformBalanceB	movingPlatformBalanceB;
+	public MoveRiseDeepChild  	movingPlatform;
+	public MoveFallPlatform		movingFallPlatform;
+	public MoveRiseDeepChild		movingPlatformUpDown;
+	public CollisionMoveRiseDeep			movementRiseDeep;
+	public MoveRiseDeepChild	movementRiseDeepChild;
+	public RotationPlatformBalanceA	movingPlatformBalanceA;
+	public RotationPlatformBalanceB	movingPlatformBalanceB;
 	public CollisionFallDown 		collisionFallDown;
 	public CollisionMoveRiseDeep	collisionMoveRiseDeep;
 	public MoveRiseDeepChild		moveRiseDeepChild;

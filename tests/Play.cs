@@ -1,0 +1,31 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the game as the example does, and drives it.</summary>
+public static class Play
+{
+    public static void Start()
+    {
+        Host.Reset();
+        PlayerPrefs.path = System.IO.Path.GetTempFileName();
+        Scenes.Start();
+        Host.Step();
+    }
+
+    /// <summary>From the menu into temple01 at that difficulty.</summary>
+    public static void NewGame(string difficulty = "normal")
+    {
+        Start();
+        Host.Click("New game (" + difficulty + ")");
+        Host.Step(2);
+    }
+
+    public static void Press(string key) { Host.Press(key); Host.Step(); }
+    public static void Click(string text) { Host.Click(text); Host.Step(2); }
+    public static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+    public static string State { get { return CoreManager.Game.State.name; } }
+    public static bool Logged(string text) { return Host.Log.Any(l => l.Contains(text)); }
+}
