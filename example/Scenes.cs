@@ -49,6 +49,9 @@ public static class Scenes
             case "temple01":
                 Level();
                 break;
+            case "Credits":
+                Make("FullCredits", g => Pages(g.AddComponent<FullCredits>()));
+                break;
         }
     }
 
@@ -68,6 +71,18 @@ public static class Scenes
             g.AddComponent<Camera>();
             g.transform.position = new Vector3(0, 4, -13);
         });
+    }
+
+    /// <summary>Each GameObject field of the script gets an inactive page object named after it.</summary>
+    static void Pages(MonoBehaviour script)
+    {
+        foreach (var f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            if (f.FieldType == typeof(GameObject))
+            {
+                var page = new GameObject(f.Name);
+                page.active = false;
+                f.SetValue(script, page);
+            }
     }
 
     /// <summary>An object whose components wake once its fields are set, as a scene's do.</summary>

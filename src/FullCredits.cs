@@ -966,10 +966,6 @@ public class FullCredits : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// From page 29 the chain goes straight to the last page. Pages 30 to 40 play only if the state
-    /// is set to one of them some other way.
-    /// </summary>
     private void Credits29Behaviour()
     {
         currentTime -= Time.deltaTime;
@@ -977,7 +973,7 @@ public class FullCredits : MonoBehaviour
         if (currentTime < 0f)
         {
             credits29.SetActiveRecursively(false);
-            setCreditsLast();
+            setCredits30();
         }
     }
 
