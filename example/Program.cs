@@ -53,6 +53,9 @@ public static class Program
         foreach (var l in Host.Log) Console.WriteLine("log: " + l);
         Host.Log.Clear();
         Console.WriteLine("scene: " + Application.loadedLevelName + "   state: " + CoreManager.Game.State.name + "   time: " + Time.time.ToString("F2"));
+        var shaman = Shaman_Controller.Instance;
+        if (shaman != null)
+            Console.WriteLine("shaman: " + shaman.transform.position + " " + shaman.state + "  life " + shaman.ShamanLife + "  masks " + Shaman_Mesh.Instance.maskController.MaskAmmo + "  fire " + Shaman_Mesh.Instance.maskController.MaskAmmoFire);
         if (Host.Drawn.Count > 0) Console.WriteLine("gui: " + string.Join("  ", Host.Drawn));
         var texts = Resources.FindObjectsOfTypeAll(typeof(GUIText)).Cast<GUIText>().Where(t => t.gameObject.active && t.enabled && t.text != "");
         foreach (var t in texts) Console.WriteLine("text " + t.gameObject.name + ": " + t.text);

@@ -48,6 +48,7 @@ public static class Scenes
         {
             case "temple01":
                 Level();
+                Temple();
                 break;
             case "Credits":
                 Make("FullCredits", g => Pages(g.AddComponent<FullCredits>()));
@@ -55,7 +56,7 @@ public static class Scenes
         }
     }
 
-    /// <summary>What every playable level holds: the timer and the main camera.</summary>
+    /// <summary>What every playable level holds: the timer, the main camera following the shaman, the shaman and his HUD.</summary>
     static void Level()
     {
         Make("Timer", g =>
@@ -69,8 +70,163 @@ public static class Scenes
         {
             g.tag = "MainCamera";
             g.AddComponent<Camera>();
+            g.AddComponent<Shaman_Camera>();
             g.transform.position = new Vector3(0, 4, -13);
         });
+        Hud();
+        Shaman(new Vector3(0, 1, 0));
+    }
+
+    /// <summary>The HUD: five life gems, five mask powers, five fire masks and the five faces of the life mask.</summary>
+    static void Hud()
+    {
+        var faces = new Renderer[5];
+        for (int i = 0; i < 5; i++)
+        {
+            new GameObject("LifeGem" + i) { tag = "LifeGem" };
+            new GameObject("MaskPower" + i) { tag = "MaskPower" };
+            new GameObject("MaskFire" + i) { tag = "MaskFire" };
+            faces[i] = new GameObject("MaskInterface" + (i + 1)).AddComponent<MeshRenderer>();
+        }
+        Make("HUD", g =>
+        {
+            var hud = g.AddComponent<Shaman_HUD>();
+            hud.MaskInterface1 = faces[0]; hud.MaskInterface2 = faces[1]; hud.MaskInterface3 = faces[2];
+            hud.MaskInterface4 = faces[3]; hud.MaskInterface5 = faces[4];
+        });
+    }
+
+    /// <summary>The shaman, tagged Player, with the parts his scripts look up and the prefabs his fields name.</summary>
+    public static GameObject Shaman(Vector3 position)
+    {
+        var zones = Make("Zones", g =>
+        {
+            var z = g.AddComponent<ShamanZones>();
+            foreach (var f in typeof(ShamanZones).GetFields())
+                if (f.FieldType == typeof(GameObject)) f.SetValue(z, new GameObject(f.Name));
+            z.zone1xMin = -1000; z.zone1xMax = 1000;
+        }).GetComponent<ShamanZones>();
+        return Make("Shaman", g =>
+        {
+            g.tag = "Player";
+            g.transform.position = position;
+            g.AddComponent<CharacterController>();
+            Clips(g.AddComponent<Animation>(), "idle", "running", "falling", "jump", "attack01", "damage", "diefire", "diehit", "dielava", "diewall", "gameover", "snakes", "intro");
+            var controller = Blank(g.AddComponent<Shaman_Controller>());
+            controller.shamanZones = zones;
+            controller.MaskProjectilePrefab = Prefab("MaskProjectile", p => Projectile(p.AddComponent<MaskProjectile>()));
+            controller.JumpOneShot = Prefab("JumpOneShot", p => p.AddComponent<ParticleEmitter>());
+            controller.RunParticle = Prefab("RunParticle", p => p.AddComponent<ParticleEmitter>());
+            controller.SnakesExplosion = Prefab("SnakesExplosion", p => p.AddComponent<ParticleEmitter>());
+            g.AddComponent<Shaman_Motor>();
+            g.AddComponent<Shaman_Animator>();
+            Child(g, "Head", c => { c.transform.localPosition = new Vector3(0, 2, 0); c.AddComponent<HeadLoad>(); });
+            Child(g, "MaskAttack", c => { c.transform.localPosition = new Vector3(0, 1, 0); c.AddComponent<MaskAttackPoint>(); });
+            Child(g, "Mask", c =>
+            {
+                var masks = c.AddComponent<MaskController>();
+                masks.maskChargeBase = Prefab("MaskChargeBase", p => { });
+                masks.maskChargeFire = Prefab("MaskChargeFire", p => { });
+                masks.MaskProjectilePrefab = controller.MaskProjectilePrefab;
+                masks.MaskProjectileFirePrefab = Prefab("MaskProjectileFire", p =>
+                {
+                    Projectile(p.AddComponent<MaskProjectileFire>());
+                    p.GetComponent<Rigidbody>().useGravity = false;
+                });
+                Child(c, "MaskSource", s => { s.transform.localPosition = new Vector3(1, 1, 0); s.AddComponent<MaskSourcePoint>(); });
+            });
+            Child(g, "Snakes", c =>
+            {
+                Clips(c.AddComponent<Animation>(), "load", "unload", "stop", "idle");
+                Child(c, "SnakesMesh", m => m.AddComponent<SkinnedMeshRenderer>());
+                c.AddComponent<Snakes_Animator>();
+            });
+            g.AddComponent<Shaman_Mesh>();
+        });
+    }
+
+    /// <summary>A thrown mask: a small box on a kinematic body, with its explosions.</summary>
+    static void Projectile(MonoBehaviour mask)
+    {
+        mask.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.5f, 0.5f, 0.5f);
+        mask.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+        foreach (var f in mask.GetType().GetFields())
+            if (f.FieldType == typeof(GameObject)) f.SetValue(mask, Effect(f.Name));
+    }
+
+    /// <summary>An effect prefab: it is sent "killSelf", so it carries KillTimer.</summary>
+    public static GameObject Effect(string name) { return Prefab(name, p => p.AddComponent<KillTimer>()); }
+
+    /// <summary>temple01 beyond what every level holds: a floor, a checkpoint, a stone, and the WinZone ahead.</summary>
+    static void Temple()
+    {
+        Make("Floor", g => { g.AddComponent<BoxCollider>().size = new Vector3(400, 1, 10); g.transform.position = new Vector3(100, -0.5f, 0); });
+        Make("Limits", g =>
+        {
+            var limits = g.AddComponent<Shaman_Limits>();
+            limits.ShamanPlayer = GameObject.Find("Shaman").transform;
+            limits.Limit_Left = new GameObject("LimitLeft").transform;
+            limits.Limit_Left.position = new Vector3(-20, 0, 0);
+            limits.Limit_Right = new GameObject("LimitRight").transform;
+            limits.Limit_Right.position = new Vector3(290, 0, 0);
+        });
+        Make("Checkpoint", g =>
+        {
+            g.transform.position = new Vector3(20, 1, 0);
+            g.AddComponent<MeshRenderer>();
+            var checkpoint = g.AddComponent<CheckpointEnter>();
+            checkpoint.CheckpointParticles = Prefab("CheckpointParticles", p => { });
+            checkpoint.CheckpointSnakeEyes = Prefab("CheckpointSnakeEyes", p => { });
+            Child(g, "RespawnTrigger", c => { c.AddComponent<BoxCollider>().isTrigger = true; c.AddComponent<UpdateRespawnPos>(); });
+        });
+        Stone(new Vector3(30, 0.5f, 0));
+        Make("WinZone", g =>
+        {
+            g.transform.position = new Vector3(280, 2, 0);
+            g.AddComponent<BoxCollider>().size = new Vector3(2, 6, 4);
+            g.collider.isTrigger = true;
+            g.AddComponent<WinZone>();
+        });
+    }
+
+    /// <summary>A stone the snakes can carry: its grip is a child tagged stonecharge on layer 8.</summary>
+    public static GameObject Stone(Vector3 position)
+    {
+        return Make("Stone", g =>
+        {
+            g.transform.position = position;
+            g.AddComponent<BoxCollider>();
+            g.AddComponent<Rigidbody>();
+            Child(g, "StoneCharge", c =>
+            {
+                c.tag = "stonecharge";
+                c.layer = 8;
+                c.AddComponent<BoxCollider>().isTrigger = true;
+                c.AddComponent<SnakeLoad>();
+            });
+            g.AddComponent<StoneController>().ExplosionRockPrefab = Effect("ExplosionRock");
+        });
+    }
+
+    /// <summary>A child object, built like a scene's.</summary>
+    public static GameObject Child(GameObject parent, string name, Action<GameObject> setup)
+    {
+        return Make(name, g => { g.transform.parent = parent.transform; g.transform.localPosition = Vector3.zero; setup(g); });
+    }
+
+    /// <summary>An object kept out of the scene, for Instantiate.</summary>
+    public static GameObject Prefab(string name, Action<GameObject> setup)
+    {
+        var g = Host.Prefab(name);
+        setup(g);
+        return g;
+    }
+
+    /// <summary>Blank clips of one second each.</summary>
+    public static Animation Clips(Animation animation, params string[] names)
+    {
+        foreach (var n in names) animation.AddClip(new AnimationClip { name = n, length = 1 }, n);
+        return animation;
     }
 
     /// <summary>Each GameObject field of the script gets an inactive page object named after it.</summary>

@@ -73,7 +73,16 @@ namespace UnityEngine
         public string name { get { return clip.name; } }
         public float length { get { return clip.length; } }
         public void AddMixingTransform(Transform t) { mixing.Add(t); }
-        internal bool Loops { get { var m = wrapMode == WrapMode.Default ? clip.wrapMode : wrapMode; return m == WrapMode.Loop || m == WrapMode.PingPong || m == WrapMode.ClampForever; } }
+        internal Animation owner;
+        /// <summary>The state's wrap mode, else the clip's, else the animation's.</summary>
+        internal bool Loops
+        {
+            get
+            {
+                var m = wrapMode != WrapMode.Default ? wrapMode : clip.wrapMode != WrapMode.Default ? clip.wrapMode : owner.wrapMode;
+                return m == WrapMode.Loop || m == WrapMode.PingPong || m == WrapMode.ClampForever;
+            }
+        }
     }
 
     /// <summary>A clip plays for its length (or for ever when it loops); a queued clip follows the ones playing.</summary>
@@ -89,7 +98,7 @@ namespace UnityEngine
 
         public void AddClip(AnimationClip clip, string name)
         {
-            states[name] = new AnimationState { clip = clip, wrapMode = wrapMode };
+            states[name] = new AnimationState { clip = clip, owner = this };
             if (clip.name == null) clip.name = name;
         }
         public bool Play() { var first = states.Values.FirstOrDefault(); return first != null && Play(first.name); }
@@ -130,7 +139,7 @@ namespace UnityEngine
         {
             var a = (Animation)src;
             wrapMode = a.wrapMode;
-            states = a.states.ToDictionary(p => p.Key, p => new AnimationState { clip = p.Value.clip, wrapMode = p.Value.wrapMode, layer = p.Value.layer, speed = p.Value.speed });
+            states = a.states.ToDictionary(p => p.Key, p => new AnimationState { clip = p.Value.clip, wrapMode = p.Value.wrapMode, layer = p.Value.layer, speed = p.Value.speed, owner = this });
         }
     }
 

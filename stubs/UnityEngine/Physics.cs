@@ -67,24 +67,11 @@ namespace UnityEngine
         {
             var flags = CollisionFlags.None;
             var hits = new List<ControllerColliderHit>();
-            for (int axis = 0; axis < 3; axis++)
+            foreach (var (other, axis) in Physics.Sweep(this, motion))
             {
-                float d = motion[axis];
-                if (d == 0) continue;
-                Bounds b = bounds;
-                foreach (var other in Physics.Solids(this))
-                {
-                    Bounds o = other.bounds;
-                    if (!Physics.Overlap(b, o, axis)) continue;
-                    float gap = d > 0 ? o.min[axis] - b.max[axis] : o.max[axis] - b.min[axis];
-                    if (d > 0 ? gap < -1e-4f || gap >= d : gap > 1e-4f || gap <= d) continue;
-                    d = gap;
-                    Vector3 n = Vector3.zero; n[axis] = motion[axis] > 0 ? -1 : 1;
-                    hits.Add(new ControllerColliderHit { collider = other, normal = n, moveDirection = motion.normalized, controller = this, point = b.center });
-                    flags |= axis == 1 ? (motion.y < 0 ? CollisionFlags.Below : CollisionFlags.Above) : CollisionFlags.Sides;
-                }
-                Vector3 step = Vector3.zero; step[axis] = d;
-                transform.position += step;
+                Vector3 n = Vector3.zero; n[axis] = motion[axis] > 0 ? -1 : 1;
+                hits.Add(new ControllerColliderHit { collider = other, normal = n, moveDirection = motion.normalized, controller = this, point = transform.position });
+                flags |= axis == 1 ? (motion.y < 0 ? CollisionFlags.Below : CollisionFlags.Above) : CollisionFlags.Sides;
             }
             collisionFlags = flags;
             isGrounded = (flags & CollisionFlags.Below) != 0;
@@ -137,7 +124,38 @@ namespace UnityEngine
         static bool Ignored(Collider a, Collider b) { return ignored.Contains((a, b)) || a.gameObject == b.gameObject; }
 
         internal static IEnumerable<Collider> Live() { return Host.Live().SelectMany(g => g.GetComponents<Collider>()).Where(c => c.Live); }
-        internal static IEnumerable<Collider> Solids(Collider self) { return Live().Where(c => !c.isTrigger && c != self && !Ignored(self, c)); }
+        /// <summary>The solid boxes a collider can run into: not itself, not ignored, not in its own hierarchy.</summary>
+        internal static IEnumerable<Collider> Solids(Collider self)
+        {
+            return Live().Where(c => !c.isTrigger && c != self && !Ignored(self, c) && !Within(c.transform, self.transform));
+        }
+        static bool Within(Transform t, Transform root) { for (; t != null; t = t.parent) if (t == root) return true; return false; }
+
+        /// <summary>Moves the collider's object axis by axis, stopping each axis at the first solid box; returns the boxes hit.</summary>
+        internal static List<(Collider, int)> Sweep(Collider self, Vector3 motion)
+        {
+            var hits = new List<(Collider, int)>();
+            var solids = Solids(self).ToList();
+            for (int axis = 0; axis < 3; axis++)
+            {
+                float d = motion[axis];
+                if (d == 0) continue;
+                Bounds b = self.bounds;
+                Collider blocker = null;
+                foreach (var other in solids)
+                {
+                    Bounds o = other.bounds;
+                    if (!Overlap(b, o, axis)) continue;
+                    float gap = d > 0 ? o.min[axis] - b.max[axis] : o.max[axis] - b.min[axis];
+                    if (d > 0 ? gap < -1e-4f || gap >= d : gap > 1e-4f || gap <= d) continue;
+                    d = gap; blocker = other;
+                }
+                if (blocker != null) hits.Add((blocker, axis));
+                Vector3 step = Vector3.zero; step[axis] = d;
+                self.transform.position += step;
+            }
+            return hits;
+        }
 
         /// <summary>Overlap on the two axes other than the one moved along (that one only touches).</summary>
         internal static bool Overlap(Bounds a, Bounds b, int except)
@@ -171,7 +189,7 @@ namespace UnityEngine
                     tmax = Math.Min(tmax, t2);
                     miss = tmin > tmax;
                 }
-                if (miss || tmin >= hit.distance) continue;
+                if (miss || hitAxis < 0 || tmin >= hit.distance) continue;  // a ray from inside a box does not hit it
                 Vector3 n = -d;
                 if (hitAxis >= 0) { n = Vector3.zero; n[hitAxis] = d[hitAxis] > 0 ? -1 : 1; }
                 hit = new RaycastHit { distance = tmin, point = origin + d * tmin, normal = n, collider = c };
@@ -179,35 +197,41 @@ namespace UnityEngine
             return hit.collider != null;
         }
 
-        /// <summary>One fixed step: rigidbodies move, then overlaps send trigger and collision messages.</summary>
+        /// <summary>One fixed step: rigidbodies fall and move, stopping on solid boxes, then contacts send
+        /// collision messages and overlaps with triggers send trigger messages.</summary>
         internal static void Step(float dt)
         {
-            foreach (var body in Host.Live().SelectMany(g => g.GetComponents<Rigidbody>()).ToList())
-                if (!body.isKinematic && !body.destroyed)
-                {
-                    if (body.useGravity) body.velocity += gravity * dt;
-                    body.transform.position += body.velocity * dt;
-                }
-            var colliders = Live().ToList();
             var now = new HashSet<(Collider, Collider)>();
+            foreach (var body in Host.Live().SelectMany(g => g.GetComponents<Rigidbody>()).ToList())
+            {
+                if (body.isKinematic || body.destroyed) continue;
+                if (body.useGravity) body.velocity += gravity * dt;
+                var own = body.GetComponent<Collider>();
+                if (own == null || own.isTrigger || !own.Live) { body.transform.position += body.velocity * dt; continue; }
+                foreach (var (other, axis) in Sweep(own, body.velocity * dt))
+                {
+                    now.Add((own, other));
+                    if (!touching.Contains((own, other)) && !touching.Contains((other, own))) Collide(own, other);
+                    Vector3 v = body.velocity; v[axis] = 0; body.velocity = v;
+                }
+            }
+            var colliders = Live().ToList();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
                     if (Ignored(a, b) || !Moves(a) && !Moves(b) || !Overlap(a.bounds, b.bounds)) continue;
-                    if (!(a.isTrigger || b.isTrigger) && a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null) continue;
+                    bool trigger = a.isTrigger || b.isTrigger;
+                    if (!trigger && a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null) continue;
+                    if (now.Contains((b, a))) continue;
                     now.Add((a, b));
-                    bool entered = !touching.Contains((a, b));
-                    if (a.isTrigger || b.isTrigger)
+                    bool entered = !touching.Contains((a, b)) && !touching.Contains((b, a));
+                    if (trigger)
                     {
                         string m = entered ? "OnTriggerEnter" : "OnTriggerStay";
                         Send(a, m, b); Send(b, m, a);
                     }
-                    else if (entered)
-                    {
-                        Send(a, "OnCollisionEnter", new Collision { gameObject = b.gameObject, collider = b });
-                        Send(b, "OnCollisionEnter", new Collision { gameObject = a.gameObject, collider = a });
-                    }
+                    else if (entered) Collide(a, b);
                 }
             foreach (var pair in touching)
                 if (!now.Contains(pair) && (pair.Item1.isTrigger || pair.Item2.isTrigger))
@@ -216,6 +240,11 @@ namespace UnityEngine
                     if (pair.Item2.Live) Send(pair.Item2, "OnTriggerExit", pair.Item1);
                 }
             touching = now;
+        }
+        static void Collide(Collider a, Collider b)
+        {
+            Send(a, "OnCollisionEnter", new Collision { gameObject = b.gameObject, collider = b });
+            Send(b, "OnCollisionEnter", new Collision { gameObject = a.gameObject, collider = a });
         }
         /// <summary>Unity reports a contact only when one side has a rigidbody or a character controller.</summary>
         static bool Moves(Collider c) { return c is CharacterController || c.GetComponent<Rigidbody>() != null; }
