@@ -120,14 +120,14 @@ public class MaskController : MonoBehaviour {
 	void Start () {
 		LinkController();
 		currentTime = maskReloadTime;
+		reloadTime = maskReloadPowerTime;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
 		// One basic charge comes back every maskReloadPowerTime while below the literal 5,
-		// regardless of MaskAmmoCount. With reloadTime at 0, the first charge comes back on the
-		// next frame.
+		// regardless of MaskAmmoCount.
 		if(MaskAmmo < 5)
 		{
 			reloadTime -= Time.deltaTime;

@@ -212,7 +212,9 @@ namespace UnityEngine
                 {
                     now.Add((own, other));
                     if (!touching.Contains((own, other)) && !touching.Contains((other, own))) Collide(own, other);
-                    Vector3 v = body.velocity; v[axis] = 0; body.velocity = v;
+                    Vector3 v = body.velocity;
+                    if (axis == 1 && v.y < 0) v = Friction(v, dt);
+                    v[axis] = 0; body.velocity = v;
                 }
             }
             var colliders = Live().ToList();
@@ -240,6 +242,14 @@ namespace UnityEngine
                     if (pair.Item2.Live) Send(pair.Item2, "OnTriggerExit", pair.Item1);
                 }
             touching = now;
+        }
+        /// <summary>A body resting on a surface slows along it, as with Unity's default friction of 0.6.</summary>
+        static Vector3 Friction(Vector3 v, float dt)
+        {
+            Vector3 along = new Vector3(v.x, 0, v.z);
+            float speed = along.magnitude, loss = 0.6f * -gravity.y * dt;
+            along = speed <= loss ? Vector3.zero : along * ((speed - loss) / speed);
+            return new Vector3(along.x, v.y, along.z);
         }
         static void Collide(Collider a, Collider b)
         {

@@ -12,7 +12,9 @@ namespace UnityEngine
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
-        public Quaternion localRotation = Quaternion.identity;
+        Quaternion rotationInParent = Quaternion.identity;
+        /// <summary>Kept normalised, as Unity keeps it.</summary>
+        public Quaternion localRotation { get { return rotationInParent; } set { rotationInParent = value.Normalized(); } }
         public Vector3 localScale = Vector3.one;
 
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
