@@ -157,7 +157,7 @@ public static class Scenes
     /// <summary>An effect prefab: it is sent "killSelf", so it carries KillTimer.</summary>
     public static GameObject Effect(string name) { return Prefab(name, p => p.AddComponent<KillTimer>()); }
 
-    /// <summary>temple01 beyond what every level holds: a floor, a checkpoint, a stone, and the WinZone ahead.</summary>
+    /// <summary>temple01 beyond what every level holds: a floor, a checkpoint, a stone, an eagle woken with zone 3, and the WinZone ahead.</summary>
     static void Temple()
     {
         Make("Floor", g => { g.AddComponent<BoxCollider>().size = new Vector3(400, 1, 10); g.transform.position = new Vector3(100, -0.5f, 0); });
@@ -180,6 +180,12 @@ public static class Scenes
             Child(g, "RespawnTrigger", c => { c.AddComponent<BoxCollider>().isTrigger = true; c.AddComponent<UpdateRespawnPos>(); });
         });
         Stone(new Vector3(30, 0.5f, 0));
+        var zone3 = GameObject.Find("Zones").GetComponent<ShamanZones>().zone3;
+        zone3.active = false;
+        Make("EnterZone3", g => { g.transform.position = new Vector3(45, 1, 0); g.AddComponent<BoxCollider>().isTrigger = true; var a = g.AddComponent<ActivateZone>(); a.zone = zone3; a.zona = 3; });
+        Enemies.Eagle(new Vector3(60, 3, 0), "zona3");
+        Enemies.Waypoint("waypoint", new Vector3(54, 3, 0));
+        Enemies.Waypoint("waypoint", new Vector3(66, 3, 0));
         Make("WinZone", g =>
         {
             g.transform.position = new Vector3(280, 2, 0);

@@ -35,9 +35,10 @@ public class EagleBase : MonoBehaviour {
     //Daño del Eagle
     public void ApplyDamage(int damage)
     {
+		// A dead eagle takes no more hits, so its kill is counted once.
+		if (life < 1)
+			return;
         life -= damage;
-		// Life starts at 3, so three damage of 1 kill it; a kill is counted once only if no hit
-		// comes after life drops below 1.
 		if (life < 1)
         {
             CoreManager.Gamedata.addEnemyKill();

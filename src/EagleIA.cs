@@ -48,6 +48,9 @@ public class EagleIA : MonoBehaviour {
 
 	public float currentTime;
 	public float dieTime = 2.0f;
+	public float patrolTime = 6.0f;
+	public float idleTime = 3.0f;
+	public float damageTime = 1.0f;
 
 	/// <summary>
 	/// The eagle begins asleep and hidden; riseWalkingDead is the only path shown that makes it
@@ -282,6 +285,7 @@ public class EagleIA : MonoBehaviour {
 		// from before the first hit.
 		if (state != EagleStates.DAMAGE) { lastState = state; }
 		state = EagleStates.DAMAGE;
+		currentTime = damageTime;
 
 		CoreManager.Audio.Play(CoreManager.Audio.EagleHurt, transform, 0.3f);
 		EagleAnimationController.Damage();
@@ -309,8 +313,6 @@ public class EagleIA : MonoBehaviour {
 	}
 
 	public void DamageBehaviour(){
-		// This counts down whatever currentTime was left by the previous state; nothing here
-		// resets it on entry.
 		currentTime -= Time.deltaTime;
 		if (currentTime < 0.0f) {
 			goBackState();
@@ -331,11 +333,11 @@ public class EagleIA : MonoBehaviour {
 
 	public void setPatrolState(){
 		state = EagleStates.PATROL;
+		currentTime = patrolTime;
 	}
 
 	public void IdleBehaviour(){
-		// IDLE and PATROL swap each time currentTime goes below zero, and neither resets the
-		// timer.
+		// IDLE and PATROL swap each time their timer runs out.
 		currentTime -= Time.deltaTime;
 		if (currentTime < 0.0f) {
 			setPatrolState();
@@ -363,6 +365,7 @@ public class EagleIA : MonoBehaviour {
 
 	public void setIdleState(){
 		state = EagleStates.IDLE;
+		currentTime = idleTime;
 	}
 	
 	/// <summary>

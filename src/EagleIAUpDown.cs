@@ -4,7 +4,7 @@ using System.Collections;
 /// <summary>
 /// FSM coroutine: Init, then Setup, then Patrol, which flies forward every frame.
 /// </summary>
-[RequireComponent(typeof(EagleMovement))]
+[RequireComponent(typeof(EagleMovementUpDown))]
 [RequireComponent(typeof(BoxCollider))]
 public class EagleIAUpDown : MonoBehaviour {
 

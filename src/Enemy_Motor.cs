@@ -42,10 +42,14 @@ public class Enemy_Motor : MonoBehaviour
 		ApplySlide ();
 		
 		// Calculate actual motion
+		MoveVector *= MoveSpeed ();
 		MoveVector = new Vector3 (MoveVector.x, VerticalVelocity, 0);
 		
 		// Apply gravity
 		ApplyGravity ();
+
+		// Move the enemy
+		GetComponent<CharacterController> ().Move (MoveVector * Time.deltaTime);
 	}
 
 	void ApplyGravity ()

@@ -26,11 +26,12 @@ public class JaguarStatueBase : MonoBehaviour {
 
 	//Function called in several so we can process the logic
 	public void ApplyDamage(int damage){
-		// Damage is subtracted first, so with life 3 a single hit of 3 or more kills outright.
+		// A dead statue takes no more hits, so its kill is counted once. Damage is subtracted
+		// first, so with life 3 a single hit of 3 or more kills outright.
+		if (life < 1)
+			return;
 		life -= damage;
 		if (life < 1) {
-            // The kill is counted once here; a dead statue hit again still reaches this branch and
-            // counts again.
             CoreManager.Gamedata.addEnemyKill();
 			JSIAController.setDieState ();
 			JSMeshController.setActionDie ();

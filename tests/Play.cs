@@ -23,6 +23,15 @@ public static class Play
         Host.Step(2);
     }
 
+    /// <summary>A new game whose temple01 also holds what the test adds.</summary>
+    public static void Level(System.Action extra)
+    {
+        Start();
+        Host.SceneBuilder = name => { Scenes.Build(name); if (name == "temple01") extra(); };
+        Host.Click("New game (normal)");
+        Host.Step(2);
+    }
+
     public static void Press(string key) { Host.Press(key); Host.Step(); }
     public static void Click(string text) { Host.Click(text); Host.Step(2); }
     public static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }

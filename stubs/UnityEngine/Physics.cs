@@ -127,8 +127,10 @@ namespace UnityEngine
         /// <summary>The solid boxes a collider can run into: not itself, not ignored, not in its own hierarchy.</summary>
         internal static IEnumerable<Collider> Solids(Collider self)
         {
-            return Live().Where(c => !c.isTrigger && c != self && !Ignored(self, c) && !Within(c.transform, self.transform));
+            return Live().Where(c => !c.isTrigger && c != self && !Ignored(self, c) && !Within(c.transform, self.transform) && Detects(c));
         }
+        /// <summary>A character controller with detectCollisions off is passed through by others.</summary>
+        static bool Detects(Collider c) { return !(c is CharacterController cc) || cc.detectCollisions; }
         static bool Within(Transform t, Transform root) { for (; t != null; t = t.parent) if (t == root) return true; return false; }
 
         /// <summary>Moves the collider's object axis by axis, stopping each axis at the first solid box; returns the boxes hit.</summary>
@@ -224,7 +226,7 @@ namespace UnityEngine
                     Collider a = colliders[i], b = colliders[j];
                     if (Ignored(a, b) || !Moves(a) && !Moves(b) || !Overlap(a.bounds, b.bounds)) continue;
                     bool trigger = a.isTrigger || b.isTrigger;
-                    if (!trigger && a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null) continue;
+                    if (!trigger && (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null || !Detects(a) || !Detects(b))) continue;
                     if (now.Contains((b, a))) continue;
                     now.Add((a, b));
                     bool entered = !touching.Contains((a, b)) && !touching.Contains((b, a));

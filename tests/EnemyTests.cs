@@ -1,0 +1,182 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests
+{
+    static Shaman_Controller Shaman { get { return Shaman_Controller.Instance; } }
+    static bool Known(GameObject enemy) { return CoreManager.Level.listaEnemigos.enemies.Contains(enemy); }
+
+    [Fact]
+    public void AnEagleWakesFindsItsWaypointsPatrolsAndDiesOnce()
+    {
+        GameObject eagle = null;
+        Play.Level(() =>
+        {
+            eagle = Enemies.Eagle(new Vector3(40, 3, 0), "zona3");
+            Enemies.Waypoint("waypoint", new Vector3(36, 3, 0));
+            Enemies.Waypoint("waypoint", new Vector3(44, 3, 0));
+        });
+        var ia = eagle.GetComponent<EagleIA>();
+        var mesh = eagle.GetComponent<EagleMesh>();
+        Host.Step(5);
+        Assert.Equal(EagleIA.EagleStates.SLEEP, ia.state);
+        Assert.False(mesh.mesh_body.enabled);
+
+        CoreManager.Level.awakeEnemies("zona3");
+        Host.Step(300);
+        Assert.True(mesh.mesh_body.enabled);
+        Assert.NotNull(ia.wayPoint2);
+        Assert.Equal(EagleIA.EagleStates.PATROL, ia.state);
+        Host.Step(290);
+        Assert.Equal(EagleIA.EagleStates.IDLE, ia.state);
+        Host.Step(10);
+        Assert.Equal(EagleIA.EagleStates.IDLE, ia.state);
+
+        var eagleBase = eagle.GetComponent<EagleBase>();
+        eagleBase.ApplyDamage(1);
+        Host.Step(2);
+        Assert.Equal(EagleIA.EagleStates.DAMAGE, ia.state);
+        Assert.Equal(Color.red, mesh.mesh_body.material.color);
+        Host.Step(10);
+        Assert.Equal(EagleIA.EagleStates.DAMAGE, ia.state);
+        Host.Step(60);
+        Assert.Equal(EagleIA.EagleStates.IDLE, ia.state);
+
+        eagleBase.ApplyDamage(3);
+        eagleBase.ApplyDamage(3);
+        Assert.Equal((EagleIA.EagleStates.DIE, 1), (ia.state, CoreManager.Gamedata.enemyKills));
+        Host.Step(50);
+        Assert.InRange(mesh.alpha, 0.01f, 0.99f);
+        Host.Step(100);
+        Assert.False(Known(eagle));
+    }
+
+    [Fact]
+    public void AnEagleHurtsTheShamanAndAMaskHurtsTheEagle()
+    {
+        GameObject eagle = null;
+        Play.Level(() => eagle = Enemies.Eagle(new Vector3(8, 1, 0), "zona3"));
+        CoreManager.Level.awakeEnemies("zona3");
+        Host.Step(5);
+        Host.SetAxis("Horizontal", 1);
+        Host.Step(2);
+        Host.SetAxis("Horizontal", 0);
+        Play.Press("x");
+        Host.Step(30);
+        Assert.Equal(2, eagle.GetComponent<EagleBase>().life);
+        Shaman.transform.position = eagle.transform.position;
+        Host.Step(2);
+        Assert.True(Shaman.ShamanLife < 5);
+    }
+
+    [Fact]
+    public void TheUpDownEagleSwapsAtEachWaypointAndHurtsTheShaman()
+    {
+        GameObject eagle = null;
+        Play.Level(() =>
+        {
+            eagle = Enemies.EagleUpDown(new Vector3(0, 5, 0));
+            Enemies.Waypoint("waypoint", new Vector3(0, 9, 0));
+            Enemies.Waypoint("waypoint", new Vector3(0, -5, 0));
+        });
+        Assert.NotNull(eagle.GetComponent<EagleMovementUpDown>());
+        Assert.Null(eagle.GetComponent<EagleMovement>());
+        float top = 0, bottom = 100;
+        for (int i = 0; i < 400; i++) { Host.Step(); top = System.Math.Max(top, eagle.transform.position.y); bottom = System.Math.Min(bottom, eagle.transform.position.y); }
+        Assert.InRange(top, 7f, 8f);
+        Assert.InRange(bottom, 2.9f, 3.1f);
+        Assert.True(Shaman.ShamanLife < 5);
+    }
+
+    [Fact]
+    public void TheDivingEaglePatrolsDivesAtTheShamanAndPullsOut()
+    {
+        GameObject aguila = null;
+        Play.Level(() =>
+        {
+            aguila = Enemies.Aguila(new Vector3(-6, 6, 0));
+            Enemies.Waypoint("airwaypoint", new Vector3(-12, 6, 0));
+            Enemies.Waypoint("airwaypoint", new Vector3(12, 6, 0));
+        });
+        Shaman.transform.position = new Vector3(40, 1, 0);
+        float minX = 100, maxX = -100;
+        for (int i = 0; i < 300; i++) { Host.Step(); minX = System.Math.Min(minX, aguila.transform.position.x); maxX = System.Math.Max(maxX, aguila.transform.position.x); }
+        Assert.True(minX > -13 && maxX < 13 && maxX - minX > 15, minX + " " + maxX);
+        Assert.Equal(6f, aguila.transform.position.y, 1);
+        Shaman.transform.position = new Vector3(aguila.transform.position.x, 1, 0);
+        float lowest = 100;
+        for (int i = 0; i < 20; i++) { Host.Step(); lowest = System.Math.Min(lowest, aguila.transform.position.y); }
+        Assert.True(lowest < 5, "dived to " + lowest);
+        Host.Step(60);
+        Assert.Equal(0f, aguila.transform.eulerAngles.z, 1);
+    }
+
+    [Fact]
+    public void TheRockGuardianPatrolsAndLungesAtTheShaman()
+    {
+        GameObject guardian = null;
+        Play.Level(() =>
+        {
+            guardian = Enemies.RockGuardian(new Vector3(70, 1, 0));
+            Enemies.Waypoint("waypoint", new Vector3(64, 1, 0));
+            Enemies.Waypoint("waypoint", new Vector3(76, 1, 0));
+        });
+        Shaman.transform.position = new Vector3(-10, 1, 0);
+        float minX = 100, maxX = -100;
+        for (int i = 0; i < 300; i++) { Host.Step(); minX = System.Math.Min(minX, guardian.transform.position.x); maxX = System.Math.Max(maxX, guardian.transform.position.x); }
+        Assert.True(minX > 62 && maxX < 78 && maxX - minX > 6, minX + " " + maxX);
+        Shaman.transform.position = guardian.transform.position + guardian.transform.right * 8;
+        Vector3 before = guardian.transform.position;
+        Host.Step(60);
+        Assert.True(Vector3.Distance(before, guardian.transform.position) > 3);
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void AJaguarFallsToTheFloorAndWalksBetweenWaypoints(bool simple)
+    {
+        GameObject jaguar = null;
+        Play.Level(() =>
+        {
+            jaguar = Enemies.Jaguar(new Vector3(70, 3, 0), simple);
+            Enemies.Waypoint("waypoint", new Vector3(65, 1, 0));
+            Enemies.Waypoint("waypoint", new Vector3(75, 1, 0));
+        });
+        Shaman.transform.position = new Vector3(-10, 1, 0);
+        float minX = 100, maxX = -100;
+        for (int i = 0; i < 500; i++) { Host.Step(); minX = System.Math.Min(minX, jaguar.transform.position.x); maxX = System.Math.Max(maxX, jaguar.transform.position.x); }
+        Assert.InRange(jaguar.transform.position.y, 0.9f, 1.1f);
+        if (simple)
+        {
+            // The simple jaguar's patrol holds it still.
+            Assert.Equal(70f, jaguar.transform.position.x, 1);
+            return;
+        }
+        Assert.True(minX > 63 && maxX < 77 && maxX - minX > 6, minX + " " + maxX);
+        Shaman.transform.position = jaguar.transform.position;
+        Host.Step(3);
+        Assert.True(Shaman.ShamanLife < 5);
+        Assert.Equal(5, jaguar.GetComponent<JaguarIA>().life);
+    }
+
+    [Fact]
+    public void TheGenericMotorMovesByItsVectorWithGravityAndTheAnimatorFollows()
+    {
+        Play.NewGame();
+        var enemy = Scenes.Make("Enemy", g => { g.transform.position = new Vector3(50, 3, 0); g.AddComponent<CharacterController>(); g.AddComponent<Enemy_Motor>(); g.AddComponent<Enemy_Animator>(); });
+        var motor = enemy.GetComponent<Enemy_Motor>();
+        for (int i = 0; i < 100; i++)
+        {
+            motor.VerticalVelocity = motor.MoveVector.y;
+            motor.MoveVector = new Vector3(-1, 0, 0);
+            Enemy_Animator.Instance.DetermineCurrentMoveDirection();
+            motor.UpdateMotor();
+            Host.Step();
+        }
+        Assert.Equal(Enemy_Animator.Direction.Forward, Enemy_Animator.Instance.MoveDirection);
+        Assert.True(enemy.transform.position.x < 45, enemy.transform.position.ToString());
+        Assert.Equal(1f, enemy.transform.position.y, 1);
+    }
+}
