@@ -195,23 +195,25 @@ public static class Scenes
         });
     }
 
-    /// <summary>A stone the snakes can carry: its grip is a child tagged stonecharge on layer 8.</summary>
+    /// <summary>A stone the snakes can carry.</summary>
     public static GameObject Stone(Vector3 position)
     {
-        return Make("Stone", g =>
+        return Make("Stone", g => { g.transform.position = position; StoneParts(g); });
+    }
+
+    /// <summary>A stone's parts: its body, and its grip, a child tagged stonecharge on layer 8.</summary>
+    public static void StoneParts(GameObject g)
+    {
+        g.AddComponent<BoxCollider>();
+        g.AddComponent<Rigidbody>();
+        Child(g, "StoneCharge", c =>
         {
-            g.transform.position = position;
-            g.AddComponent<BoxCollider>();
-            g.AddComponent<Rigidbody>();
-            Child(g, "StoneCharge", c =>
-            {
-                c.tag = "stonecharge";
-                c.layer = 8;
-                c.AddComponent<BoxCollider>().isTrigger = true;
-                c.AddComponent<SnakeLoad>();
-            });
-            g.AddComponent<StoneController>().ExplosionRockPrefab = Effect("ExplosionRock");
+            c.tag = "stonecharge";
+            c.layer = 8;
+            c.AddComponent<BoxCollider>().isTrigger = true;
+            c.AddComponent<SnakeLoad>();
         });
+        g.AddComponent<StoneController>().ExplosionRockPrefab = Effect("ExplosionRock");
     }
 
     /// <summary>A child object, built like a scene's.</summary>

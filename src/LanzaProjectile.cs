@@ -3,7 +3,7 @@ using UnityEngine;
 public class LanzaProjectile : MonoBehaviour {
 	private Transform myTransform;
 	private bool isHit = false;
-	private float damage = 1f;
+	private int damage = 1;
 	private float lifetime = 1f; //afterlife 
 	
 

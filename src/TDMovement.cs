@@ -153,15 +153,17 @@ public class TDMovement : MonoBehaviour {
                 Fall();
         }
 
-        // These flags come from the previous frame's Move. Only the first side hit turns the
-        // character around; later hits are ignored until SetUp or RestaurateFindRetract resets the
-        // counter.
+        // These flags come from the previous frame's Move. Only the first frame of a side contact
+        // turns the character around; the counter starts again once it is off the wall.
         if ((_collisionFlags & CollisionFlags.Sides) != 0) {
             contFindRetract++;
             if (contFindRetract == 1) {
                RotateMe(Turn.changedirection);
                _state = State.FindRetract;
             }
+        }
+        else {
+            contFindRetract = 0;
         }
 
         //Move

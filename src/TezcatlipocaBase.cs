@@ -25,7 +25,7 @@ public class TezcatlipocaBase : MonoBehaviour {
     /// <summary>
     /// The hit always lands when eulerAngles.y is below 160 with the Shaman at lower x, or at 160
     /// or above with the Shaman at higher x. Otherwise, DAMAGE and ATTACK states block it. Life
-    /// below 1 means death, and only one branch calls addEnemyKill.
+    /// below 1 means death, and each death is counted with addEnemyKill.
     /// </summary>
     public void ApplyDamage(int damage) {
 
@@ -34,6 +34,7 @@ public class TezcatlipocaBase : MonoBehaviour {
           if (GameObject.Find("Shaman").transform.position.x<transform.position.x) {
              life -= damage;
              if (life < 1) {
+                CoreManager.Gamedata.addEnemyKill();
                 TDIAController.setDieState();
              }
              else {
@@ -55,6 +56,7 @@ public class TezcatlipocaBase : MonoBehaviour {
        else if (GameObject.Find("Shaman").transform.position.x>transform.position.x){
           life-= damage;
           if (life < 1) {
+             CoreManager.Gamedata.addEnemyKill();
              TDIAController.setDieState();            
           }
           else {
@@ -66,6 +68,7 @@ public class TezcatlipocaBase : MonoBehaviour {
           life-= damage;
           if (life < 1)
           {
+             CoreManager.Gamedata.addEnemyKill();
              TDIAController.setDieState();
           }
           else
