@@ -56,6 +56,9 @@ public static class Program
         var shaman = Shaman_Controller.Instance;
         if (shaman != null)
             Console.WriteLine("shaman: " + shaman.transform.position + " " + shaman.state + "  life " + shaman.ShamanLife + "  masks " + Shaman_Mesh.Instance.maskController.MaskAmmo + "  fire " + Shaman_Mesh.Instance.maskController.MaskAmmoFire);
+        var boss = Resources.FindObjectsOfTypeAll(typeof(Q_Base)).Cast<Q_Base>().FirstOrDefault();
+        if (boss != null && boss.Q_AIController != null)
+            Console.WriteLine("boss: " + boss.Q_AIController.state + "  life " + boss.life);
         if (Host.Drawn.Count > 0) Console.WriteLine("gui: " + string.Join("  ", Host.Drawn));
         var texts = Resources.FindObjectsOfTypeAll(typeof(GUIText)).Cast<GUIText>().Where(t => t.gameObject.active && t.enabled && t.text != "");
         foreach (var t in texts) Console.WriteLine("text " + t.gameObject.name + ": " + t.text);

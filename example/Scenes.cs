@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -49,6 +50,16 @@ public static class Scenes
             case "temple01":
                 Level();
                 Temple();
+                break;
+            case "cuspide_intro":
+                Pyramid.Intro();
+                break;
+            case "cuspide":
+                Level();
+                Pyramid.Fight();
+                break;
+            case "cuspide_end":
+                Pyramid.End();
                 break;
             case "Credits":
                 Make("FullCredits", g => Pages(g.AddComponent<FullCredits>()));
@@ -249,12 +260,21 @@ public static class Scenes
             }
     }
 
-    /// <summary>An object whose components wake once its fields are set, as a scene's do.</summary>
+    static List<GameObject> building;
+
+    /// <summary>An object whose components wake once its fields are set, as a scene's do. Objects
+    /// made while it is built (its children) wake with it, first, once it is whole.</summary>
     public static GameObject Make(string name, Action<GameObject> setup)
     {
         var g = new GameObject(name);
         g.active = false;
+        bool whole = building == null;
+        if (whole) building = new List<GameObject>();
         setup(g);
+        if (!whole) { building.Add(g); return g; }
+        var parts = building;
+        building = null;
+        foreach (var part in parts) part.active = true;
         g.active = true;
         return g;
     }

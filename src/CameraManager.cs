@@ -5,6 +5,13 @@ public class CameraManager : MonoBehaviour {
 	void Start () {
 	
 	}
+	/// <summary>
+	/// A level that holds an intro camera (a CameraFSM on "Camera"+n) starts with its fly-through.
+	/// </summary>
+	void OnLevelWasLoaded () {
+		foreach (CameraFSM intro in Resources.FindObjectsOfTypeAll(typeof(CameraFSM)))
+			camSwap(int.Parse(intro.name.Substring("Camera".Length)));
+	}
 	void Update(){
 	}
 	/// <summary>

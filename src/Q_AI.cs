@@ -187,45 +187,44 @@ public class Q_AI : MonoBehaviour {
 			setFeatherAttackState ();
 			break;
 		case 5 :
-			// setRushAttackState aims lookAt at end_point, but these cases assign end_point only
-			// after that call, so the aim uses the previous end_point.
-			setRushAttackState ();
+			// The rush points are set before setRushAttackState aims lookAt at end_point.
 			start_point = RushAttakLeft1_start.position;
 			end_point = RushAttakLeft1_end.position;
+			setRushAttackState ();
 			break;
 		case 6 :
-			setRushAttackState ();
 			start_point = RushAttakLeft2_start.position;
 			end_point = RushAttakLeft2_end.position;
+			setRushAttackState ();
 			break;
 		case 7 :
-			setRushAttackState ();
 			start_point = RushAttakLeft3_start.position;
 			end_point = RushAttakLeft3_end.position;
+			setRushAttackState ();
 			break;
 		case 8 :
-			setRushAttackState ();
 			start_point = RushAttakRight1_start.position;
 			end_point = RushAttakRight1_end.position;
+			setRushAttackState ();
 			break;
 		case 9 :
-			setRushAttackState ();
 			start_point = RushAttakRight2_start.position;
 			end_point = RushAttakRight2_end.position;
+			setRushAttackState ();
 			break;
 		case 10 :
-			setRushAttackState ();
 			start_point = RushAttakRight3_start.position;
 			end_point = RushAttakRight3_end.position;
+			setRushAttackState ();
 			break;
 		case 11 :
-			setRushAttackState ();
 			// Maps the player's position into depth-lane coordinates. For example, a player at x
 			// 28, y 20 gives x 58, y 0.
 			float playerY = -(60 * ((20 - Shaman_Controller.Instance.transform.position.y) / 56));
 			float playerX = (116 * Shaman_Controller.Instance.transform.position.x) / 56;
 			RushAttackDepth.position= new Vector3(playerX,playerY,RushAttackDepth.position.z);
 			end_point = RushAttackDepth.position;
+			setRushAttackState ();
 			break;
 		default:
 			setPrepareState ();

@@ -32,6 +32,15 @@ public static class Play
         Host.Step(2);
     }
 
+    /// <summary>A new game opened at the level of that index (1 the intro cutscene, 2 the boss fight, 3 the ending).</summary>
+    public static void Open(int level)
+    {
+        Start();
+        CoreManager.Gamedata.currenteLevel = level;
+        CoreManager.Game.StartGame();
+        Host.Step(2);
+    }
+
     public static void Press(string key) { Host.Press(key); Host.Step(); }
     public static void Click(string text) { Host.Click(text); Host.Step(2); }
     public static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }

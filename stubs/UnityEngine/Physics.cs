@@ -226,7 +226,7 @@ namespace UnityEngine
                     Collider a = colliders[i], b = colliders[j];
                     if (Ignored(a, b) || !Moves(a) && !Moves(b) || !Overlap(a.bounds, b.bounds)) continue;
                     bool trigger = a.isTrigger || b.isTrigger;
-                    if (!trigger && (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null || !Detects(a) || !Detects(b))) continue;
+                    if (!trigger && (Body(a) == null && Body(b) == null || !Detects(a) || !Detects(b))) continue;
                     if (now.Contains((b, a))) continue;
                     now.Add((a, b));
                     bool entered = !touching.Contains((a, b)) && !touching.Contains((b, a));
@@ -259,7 +259,13 @@ namespace UnityEngine
             Send(b, "OnCollisionEnter", new Collision { gameObject = a.gameObject, collider = a });
         }
         /// <summary>Unity reports a contact only when one side has a rigidbody or a character controller.</summary>
-        static bool Moves(Collider c) { return c is CharacterController || c.GetComponent<Rigidbody>() != null; }
+        static bool Moves(Collider c) { return c is CharacterController || Body(c) != null; }
+        /// <summary>The rigidbody a collider belongs to: its own, or its nearest parent's.</summary>
+        static Rigidbody Body(Collider c)
+        {
+            for (Transform t = c.transform; t != null; t = t.parent) { var body = t.GetComponent<Rigidbody>(); if (body != null) return body; }
+            return null;
+        }
         static void Send(Collider to, string message, object arg)
         {
             if (!to.Live) return;
