@@ -47,7 +47,7 @@ public class FireScript : MonoBehaviour {
 				// advances on frames where the player is in the trigger.
 				if(currentTime<=0){
 					currentTime = 2f;
-					other.SendMessage("ApplyDamage", Damage);
+					other.SendMessage("ApplyDamage", (int)Damage);
 				}else{
 					currentTime-=Time.deltaTime;
 				}

@@ -224,7 +224,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
-                    if (Ignored(a, b) || !Moves(a) && !Moves(b) || !Overlap(a.bounds, b.bounds)) continue;
+                    if (Ignored(a, b) || !Moves(a) && !Moves(b) || Body(a) != null && Body(a) == Body(b) || !Overlap(a.bounds, b.bounds)) continue;
                     bool trigger = a.isTrigger || b.isTrigger;
                     if (!trigger && (Body(a) == null && Body(b) == null || !Detects(a) || !Detects(b))) continue;
                     if (now.Contains((b, a))) continue;
