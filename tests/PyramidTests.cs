@@ -132,7 +132,7 @@ public class PyramidTests
     {
         Play.NewGame();
         var camera = GameObject.Find("Main Camera").transform;
-        Scenes.Make("Quakes", g => g.AddComponent<CameraShakeInput>().magnitude = 10);
+        var quakes = Scenes.Make("Quakes", g => g.AddComponent<CameraShakeInput>().magnitude = 10);
         Host.Step(100);
         Vector3 rest = camera.position;
         bool rumbled = false;
@@ -144,6 +144,7 @@ public class PyramidTests
             shaken = System.Math.Max(shaken, Vector3.Distance(rest, camera.position));
         }
         Assert.True(rumbled && shaken > 0.05f);
+        Object.Destroy(quakes);
         Host.Step(300);
         Assert.True(Vector3.Distance(rest, camera.position) < 0.01f);
         var column = Scenes.Make("Column", g => { g.transform.position = new Vector3(34, 3, 0); g.AddComponent<BoxCollider>().isTrigger = true; Scenes.Clips(g.AddComponent<Animation>(), "fall"); g.AddComponent<ColumnMove>(); });
