@@ -17,6 +17,7 @@ public static class Program
 {
     public static void Main(string[] args)
     {
+        Application.dataPath = System.IO.Path.Combine(AppContext.BaseDirectory, "Data");
         Scenes.Start();
         Host.Step();
         Show();

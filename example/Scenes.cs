@@ -61,6 +61,9 @@ public static class Scenes
             case "cuspide_end":
                 Pyramid.End();
                 break;
+            case "Calendario":
+                Calendar.Build();
+                break;
             case "Credits":
                 Make("FullCredits", g => Pages(g.AddComponent<FullCredits>()));
                 break;

@@ -36,10 +36,10 @@ public class TorchLight : MonoBehaviour {
 			LightFires[i].GetComponent<LightSala3D>().state = LightSala3D.StateIlum.enable;
 		}
 		for (int i=0; i<11; i++){
-			Fires[i].GetComponent<FireState>().Activate();
+			Fires[i].GetComponent<ParticleOffOn>().ParticleOn();
 		}
 		for (int i=0; i<11; i++){
-			Fogs[i].GetComponent<FogState>().Activate();
+			Fogs[i].GetComponent<ParticleOffOn2>().ParticleOn();
 		}
 	}
 	
@@ -48,10 +48,10 @@ public class TorchLight : MonoBehaviour {
 			LightFires[i].GetComponent<LightSala3D>().state = LightSala3D.StateIlum.disable;
 		}
 		for (int i=0; i<11; i++){
-			Fires[i].GetComponent<FireState>().DeActivate();
+			Fires[i].GetComponent<ParticleOffOn>().ParticleOff();
 		}
 		for (int i=0; i<11; i++){
-			Fogs[i].GetComponent<FogState>().DeActivate();
+			Fogs[i].GetComponent<ParticleOffOn2>().ParticleOff();
 		}
 	}
 }

@@ -53,10 +53,11 @@ public class WallText : MonoBehaviour {
 	
 		byte[] buffer = new byte[1024];
 		UTF8Encoding tmp =  new UTF8Encoding(true);
-		// Each read overwrites TextInformation, so for files over 1024 bytes only the last chunk
-		// is kept.
-		while (fs.Read(buffer,0,buffer.Length) > 0) {
-			TextInformation = tmp.GetString(buffer);
+		// Each chunk read is added, so a file over 1024 bytes is kept whole.
+		TextInformation = string.Empty;
+		int read;
+		while ((read = fs.Read(buffer,0,buffer.Length)) > 0) {
+			TextInformation += tmp.GetString(buffer, 0, read);
 		}
 		fs.Close();
 	

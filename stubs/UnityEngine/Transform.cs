@@ -85,7 +85,8 @@ namespace UnityEngine
             if (space == Space.Self) localRotation = localRotation * q;
             else rotation = q * rotation;
         }
-        public void RotateAround(Vector3 axis, float angle) { rotation = Quaternion.AngleAxis(angle, axis) * rotation; }
+        /// <summary>The old overload: about an axis through the object's own centre, by an angle in radians.</summary>
+        public void RotateAround(Vector3 axis, float angle) { rotation = Quaternion.AngleAxis(angle * Mathf.Rad2Deg, axis) * rotation; }
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             Quaternion q = Quaternion.AngleAxis(angle, axis);
