@@ -22,7 +22,7 @@ public static class Program
         Host.Step();
         Show();
         string line;
-        while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
+        while ((line = Console.ReadLine()) != null)
         {
             var words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) continue;

@@ -49,7 +49,6 @@ namespace UnityEngine
     {
         /// <summary>The enabled camera tagged MainCamera.</summary>
         public static Camera mainCamera { get { return Host.Live().Where(g => g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); } }
-        public static Camera main { get { return mainCamera; } }
     }
 
     public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
@@ -94,7 +93,6 @@ namespace UnityEngine
 
         public AnimationState this[string name] { get { states.TryGetValue(name, out var s); return s; } }
         public bool isPlaying { get { return states.Values.Any(s => s.playing); } }
-        public bool IsPlaying(string name) { var s = this[name]; return s != null && s.playing; }
 
         public void AddClip(AnimationClip clip, string name)
         {
@@ -113,7 +111,6 @@ namespace UnityEngine
         public void CrossFade(string name) { Play(name); }
         public void CrossFade(string name, float fadeLength) { Play(name); }
         public void Stop() { foreach (var s in states.Values) s.playing = false; queue.Clear(); }
-        public void Stop(string name) { var s = this[name]; if (s != null) s.playing = false; }
         public AnimationState PlayQueued(string name) { return Queue(name); }
         public AnimationState CrossFadeQueued(string name) { return Queue(name); }
         public AnimationState CrossFadeQueued(string name, float fadeLength, QueueMode mode) { if (mode == QueueMode.PlayNow) { Play(name); return this[name]; } return Queue(name); }
@@ -178,7 +175,6 @@ namespace UnityEngine
     {
         public Color color = Color.gray;
         public Rect pixelInset;
-        public Texture texture;
     }
 
     public class TextMesh : Component

@@ -19,7 +19,6 @@ namespace UnityEngine
         static float fixedTime;
         internal static float levelLoadedAt;
         internal static string pendingLevel;
-        internal static bool quit;
         internal static List<string> drawn = new List<string>();
         internal static string clicked;
         internal static HashSet<string> clickTaken = new HashSet<string>();
@@ -31,7 +30,6 @@ namespace UnityEngine
         public static bool Echo;
         /// <summary>What OnGUI drew in the last frame: labels, and buttons in brackets.</summary>
         public static IReadOnlyList<string> Drawn { get { return drawn; } }
-        public static bool QuitRequested { get { return quit; } }
 
         internal static void Print(string line) { Log.Add(line); if (Echo) Console.WriteLine(line); }
 
@@ -42,8 +40,8 @@ namespace UnityEngine
             Object.all.Clear(); objects.Clear(); toDestroy.Clear(); kept.Clear(); methods.Clear();
             Input.held.Clear(); Input.down.Clear(); Input.up.Clear(); Input.axes.Clear(); released.Clear();
             Physics.Reset();
-            Time.timeScale = 1; Time.time = 0; Time.deltaTime = 0; Time.realtimeSinceStartup = 0; Time.frameCount = 0;
-            fixedTime = 0; levelLoadedAt = 0; pendingLevel = null; quit = false; clicked = null;
+            Time.timeScale = 1; Time.time = 0; Time.deltaTime = 0; Time.realtimeSinceStartup = 0;
+            fixedTime = 0; levelLoadedAt = 0; pendingLevel = null; clicked = null;
             drawn = new List<string>(); Log.Clear();
             Application.loadedLevelName = "";
             SceneBuilder = name => { };
@@ -72,14 +70,13 @@ namespace UnityEngine
         /// <summary>Runs frames of the given real length each.</summary>
         public static void Step(int frames = 1, float delta = 0.02f)
         {
-            for (int i = 0; i < frames && !quit; i++) Frame(delta);
+            for (int i = 0; i < frames; i++) Frame(delta);
         }
 
         static void Frame(float delta)
         {
             foreach (var k in released) Input.up.Add(k);
             released.Clear();
-            Time.frameCount++;
             Time.realtimeSinceStartup += delta;
             Time.deltaTime = delta * Time.timeScale;
             Time.time += Time.deltaTime;

@@ -169,7 +169,6 @@ namespace UnityEngine
         static bool Overlap(Bounds a, Bounds b) { return Overlap(a, b, -1); }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, float.PositiveInfinity, -1); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { return Raycast(origin, direction, out hit, distance, -1); }
         /// <summary>The nearest box along the ray within the distance, on a layer in the mask.</summary>
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance, int layerMask)
         {

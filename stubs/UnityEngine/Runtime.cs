@@ -13,26 +13,22 @@ namespace UnityEngine
         public static float fixedDeltaTime = 0.02f;
         public static float realtimeSinceStartup { get; internal set; }
         public static float timeSinceLevelLoad { get { return time - Host.levelLoadedAt; } }
-        public static int frameCount { get; internal set; }
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
 
     /// <summary>Keys, axes and mouse buttons as the host sets them; Down and Up hold for the frame they change.</summary>
     public static class Input
     {
         internal static readonly HashSet<string> held = new HashSet<string>(), down = new HashSet<string>(), up = new HashSet<string>();
         internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-        public static Vector3 mousePosition;
 
         static string Name(KeyCode k) { return k.ToString().ToLowerInvariant(); }
         public static bool GetKey(string name) { return held.Contains(name); }
-        public static bool GetKey(KeyCode k) { return GetKey(Name(k)); }
         public static bool GetKeyDown(string name) { return down.Contains(name); }
         public static bool GetKeyDown(KeyCode k) { return GetKeyDown(Name(k)); }
         public static bool GetKeyUp(string name) { return up.Contains(name); }
         public static float GetAxis(string name) { axes.TryGetValue(name, out var v); return v; }
-        public static bool GetMouseButton(int b) { return GetKey("mouse " + b); }
         public static bool GetMouseButtonDown(int b) { return GetKeyDown("mouse " + b); }
         public static bool GetMouseButtonUp(int b) { return GetKeyUp("mouse " + b); }
     }
@@ -50,7 +46,6 @@ namespace UnityEngine
         /// <summary>Loads at the end of the frame: the scene's objects go but those kept on load, then the host builds the new one.</summary>
         public static void LoadLevel(string name) { Host.pendingLevel = name; }
         public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
-        public static void Quit() { Host.quit = true; }
     }
 
     public static class Debug

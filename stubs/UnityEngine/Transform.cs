@@ -18,7 +18,6 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
 
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-        public int childCount { get { return children.Count; } }
 
         /// <summary>Setting the parent keeps the world pose.</summary>
         public Transform parent
@@ -49,7 +48,6 @@ namespace UnityEngine
             set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
@@ -68,11 +66,8 @@ namespace UnityEngine
         }
         static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
-        public void Translate(Vector3 d) { Translate(d, Space.Self); }
-        public void Translate(Vector3 d, Space space) { position += space == Space.World ? d : rotation * d; }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
+        public void Translate(Vector3 d) { position += rotation * d; }
 
         public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
         public void Rotate(Vector3 euler, Space space) { Apply(Quaternion.Euler(euler), space); }
@@ -87,12 +82,6 @@ namespace UnityEngine
         }
         /// <summary>The old overload: about an axis through the object's own centre, by an angle in radians.</summary>
         public void RotateAround(Vector3 axis, float angle) { rotation = Quaternion.AngleAxis(angle * Mathf.Rad2Deg, axis) * rotation; }
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
         public void LookAt(Transform target) { LookAt(target.position); }
         public void LookAt(Vector3 target)
         {
