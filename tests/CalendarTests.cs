@@ -175,7 +175,7 @@ public class CalendarTests
             Assert.Equal(new string('a', 33), lines[1]);
             Assert.Equal(8, lines.Count(l => l.Length > 0));
         }
-        finally { Application.dataPath = ""; }
+        finally { Application.dataPath = ""; System.IO.Directory.Delete(dir, true); }
     }
 
     [Fact]

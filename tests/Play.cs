@@ -10,7 +10,8 @@ public static class Play
     public static void Start()
     {
         Host.Reset();
-        PlayerPrefs.path = System.IO.Path.GetTempFileName();
+        PlayerPrefs.path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "shaman-tests-prefs.txt");
+        System.IO.File.Delete(PlayerPrefs.path);
         Scenes.Start();
         Host.Step();
     }

@@ -330,7 +330,7 @@ public class TrapTests
             System.IO.Directory.SetCurrentDirectory(dir);
             new GameObject("Loader").AddComponent<LoadXML>().loadXML(1, "normal");
         }
-        finally { System.IO.Directory.SetCurrentDirectory(old); }
+        finally { System.IO.Directory.SetCurrentDirectory(old); System.IO.Directory.Delete(dir, true); }
         Assert.True(Play.Logged("Numero de la listaEnemigos2"));
         Assert.True(Play.Logged("Plataforma sacada del XML Posicion =1,2 Orientacion=0 Traslation=3 SpecialFeature=fall"));
         Assert.True(Play.Logged("Item sacado del XML Posicion =4,5"));
