@@ -56,7 +56,7 @@ public static class Pyramid
     /// <summary>The ending: the boss fades with quakes, the eclipse clears and "The End" fades in.</summary>
     public static void End()
     {
-        Cameras(3);
+        Cameras(2, 3);
         Scenes.Make("EndBoss", g =>
         {
             var end = Fill(Scenes.Blank(g.AddComponent<EndBossController>()));

@@ -14,6 +14,7 @@ public class CameraShake : MonoBehaviour {
 	public float decay = 2f;
 	private Transform shaken;
 	private Vector3 offset;
+	private Vector3 shakenAt;
 
 	public static void IncreaseMagnitude(float amount) {
 		magnitude += amount;
@@ -41,7 +42,6 @@ public class CameraShake : MonoBehaviour {
 		shakenAt = shaken.position;
 		magnitude -= magnitude * Mathf.Clamp01(decay * Time.deltaTime);
 	}
-	private Vector3 shakenAt;
 
 	private Camera currentCamera() {
 		Camera main = Camera.mainCamera;

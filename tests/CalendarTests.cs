@@ -9,9 +9,10 @@ public class CalendarTests
     static Sala3DAnimation Sala { get { return Play.Find<Sala3DAnimation>("Sala3D"); } }
     static GameObject Piece(int i) { return GameObject.Find("Pieza" + i); }
 
-    static void OpenCalendar()
+    static void OpenCalendar(string dataPath = null)
     {
         Play.Start();
+        if (dataPath != null) Application.dataPath = dataPath;
         CoreManager.Gamedata.BonusUnlocked = true;
         Play.Click("Bonus");
         Host.Step(3);
@@ -165,17 +166,16 @@ public class CalendarTests
         System.IO.Directory.CreateDirectory(dir);
         string text = "FIRST LINE\n" + new string('a', 1100) + "*";
         System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "mural1.txt"), text);
-        Application.dataPath = dir;
         try
         {
-            OpenCalendar();
+            OpenCalendar(dir);
             string shown = Play.Find<TextMesh>("Mural1").text;
             string[] lines = shown.Split('\n');
             Assert.Equal("FIRST LINE", lines[0]);
             Assert.Equal(new string('a', 33), lines[1]);
             Assert.Equal(8, lines.Count(l => l.Length > 0));
         }
-        finally { Application.dataPath = ""; System.IO.Directory.Delete(dir, true); }
+        finally { System.IO.Directory.Delete(dir, true); }
     }
 
     [Fact]

@@ -10,6 +10,7 @@ public static class Play
     public static void Start()
     {
         Host.Reset();
+        Application.dataPath = System.IO.Path.Combine(System.AppContext.BaseDirectory, "Data");
         PlayerPrefs.path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "shaman-tests-prefs.txt");
         System.IO.File.Delete(PlayerPrefs.path);
         Scenes.Start();
