@@ -125,6 +125,8 @@ public class PyramidTests
         Host.Step(300);
         Assert.True(end.theEnd.active);
         Assert.Equal("GameWin", Play.State);
+        Play.Click("Continue");
+        Assert.Equal(("Credits", "Credits"), (Application.loadedLevelName, Play.State));
     }
 
     [Fact]
