@@ -1,11 +1,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class EnemyTests
 {
-    static Shaman_Controller Shaman { get { return Shaman_Controller.Instance; } }
-    static bool Known(GameObject enemy) { return CoreManager.Level.listaEnemigos.enemies.Contains(enemy); }
 
     [Fact]
     public void AnEagleWakesFindsItsWaypointsPatrolsAndDiesOnce()

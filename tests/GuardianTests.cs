@@ -1,12 +1,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class GuardianTests
 {
-    static Shaman_Controller Shaman { get { return Shaman_Controller.Instance; } }
-    static bool Known(GameObject enemy) { return CoreManager.Level.listaEnemigos.enemies.Contains(enemy); }
-    static int Live(string name) { return Resources.FindObjectsOfTypeAll(typeof(GameObject)).Count(o => o.name == name && ((GameObject)o).transform.root.gameObject.activeSelf); }
 
     /// <summary>Walls at x 62 and 78 with waypoints inside them at 64 and 76.</summary>
     static void Walls()

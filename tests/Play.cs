@@ -47,5 +47,10 @@ public static class Play
     public static void Click(string text) { Host.Click(text); Host.Step(2); }
     public static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
     public static string State { get { return CoreManager.Game.State.name; } }
+    public static Shaman_Controller Shaman { get { return Shaman_Controller.Instance; } }
+    /// <summary>How many objects of that name are alive, prefabs and clones alike.</summary>
+    public static int Live(string name) { return Resources.FindObjectsOfTypeAll(typeof(GameObject)).Count(o => o.name == name); }
+    /// <summary>Whether the level manager still knows the enemy.</summary>
+    public static bool Known(GameObject enemy) { return CoreManager.Level.listaEnemigos.enemies.Contains(enemy); }
     public static bool Logged(string text) { return Host.Log.Any(l => l.Contains(text)); }
 }

@@ -1,12 +1,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class PlayerTests
 {
-    static Shaman_Controller Shaman { get { return Shaman_Controller.Instance; } }
-    static int Count(string name) { return Host.Log.Count(l => l == name); }
-    static int Live(string name) { return Resources.FindObjectsOfTypeAll(typeof(GameObject)).Count(o => o.name == name); }
 
     [Fact]
     public void TheShamanRunsTurnsAndJumpsBackToIdle()
@@ -39,10 +37,9 @@ public class PlayerTests
 
 public class PlayerActionTests
 {
-    static Shaman_Controller Shaman { get { return Shaman_Controller.Instance; } }
     static MaskController Masks { get { return Shaman_Mesh.Instance.maskController; } }
-    static GameObject[] Live(string name) { return Resources.FindObjectsOfTypeAll(typeof(GameObject)).Cast<GameObject>().Where(o => o.name == name).ToArray(); }
-    static int Shown(string tag) { return Shaman_HUD.Instance.GetType() == null ? 0 : GameObject.FindGameObjectsWithTag(tag).Length; }
+    static GameObject[] Objects(string name) { return Resources.FindObjectsOfTypeAll(typeof(GameObject)).Cast<GameObject>().Where(o => o.name == name).ToArray(); }
+    static int Shown(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
 
     [Fact]
     public void TheMaskKeyThrowsMasksThatComeBackAndFireMasksFlyByForce()
@@ -50,7 +47,7 @@ public class PlayerActionTests
         Play.NewGame();
         Host.Step(10);
         Play.Press("x");
-        var mask = Live("MaskProjectile(Clone)").Single();
+        var mask = Objects("MaskProjectile(Clone)").Single();
         Assert.Equal(Masks.maskSourcePoint.transform.position, mask.transform.position);
         Assert.Equal(4, Masks.MaskAmmo);
         Assert.Equal(4, Shown("MaskPower"));
@@ -65,7 +62,7 @@ public class PlayerActionTests
         Masks.setMaskFireState();
         Host.Step(30);
         Play.Press("x");
-        var fire = Live("MaskProjectileFire(Clone)").Single();
+        var fire = Objects("MaskProjectileFire(Clone)").Single();
         Assert.True(fire.rigidbody.velocity.x > 1);
         Assert.Equal(1, Masks.MaskAmmoFire);
         Assert.Equal(1, Shown("MaskFire"));
@@ -93,7 +90,7 @@ public class PlayerActionTests
         Assert.True(stone.rigidbody.velocity.x > 5);
         Host.Step(300);
         Assert.True(stone == null);
-        Assert.Single(Live("ExplosionRock(Clone)"));
+        Assert.Single(Objects("ExplosionRock(Clone)"));
 
         Host.Log.Clear();
         Play.Press("c");
@@ -111,7 +108,7 @@ public class PlayerActionTests
         Host.SetAxis("Horizontal", 0);
         Assert.Equal(new Vector3(20, 3, 0), Shaman._respawnPosition);
         var checkpoint = Play.Find<MeshRenderer>("Checkpoint");
-        Assert.Single(Live("CheckpointParticles(Clone)"));
+        Assert.Single(Objects("CheckpointParticles(Clone)"));
         Color before = checkpoint.material.color;
         Host.Step(10);
         Assert.NotEqual(before, checkpoint.material.color);

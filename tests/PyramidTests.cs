@@ -1,12 +1,12 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class PyramidTests
 {
     static Q_AI Boss { get { return GameObject.Find("QBoss").GetComponent<Q_AI>(); } }
     static LevelTimer Timer { get { return Play.Find<LevelTimer>("Timer"); } }
-    static int Live(string name) { return Resources.FindObjectsOfTypeAll(typeof(GameObject)).Count(o => o.name == name); }
 
     [Fact]
     public void TheIntroCameraFliesItsPathLooksAtTheShamanAndHandsBack()

@@ -1,11 +1,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class TrapTests
 {
-    static Shaman_Controller Shaman { get { return Shaman_Controller.Instance; } }
-    static int Live(string name) { return Resources.FindObjectsOfTypeAll(typeof(GameObject)).Count(o => o.name == name); }
     static GameObject Trigger(string name, Vector3 at, Vector3 size)
     {
         return Scenes.Make(name, g => { g.transform.position = at; g.AddComponent<BoxCollider>().size = size; g.collider.isTrigger = true; });
