@@ -97,8 +97,11 @@ public static class Calendar
         {
             var clips = new System.Collections.Generic.List<string> { "load" };
             for (int n = 1; n <= 5; n++) { clips.Add("panel" + n + "IN"); clips.Add("panel" + n + "OUT"); }
-            Scenes.Clips(g.AddComponent<Animation>(), clips.ToArray());
+            var animation = Scenes.Clips(g.AddComponent<Animation>(), clips.ToArray());
             g.AddComponent<Sala3DAnimation>();
+            // The room's torches light as its load clip ends.
+            g.AddComponent<TorchLight>();
+            Host.AddEvent(animation["load"].clip, 0.9f, "TorchLightON");
         });
         var frames = new GameObject("FrameWorks");
         for (int n = 1; n <= 5; n++) new GameObject("Frame" + n).transform.parent = frames.transform;
@@ -119,7 +122,6 @@ public static class Calendar
         Scenes.Make("Models3D", g => g.AddComponent<Models3D>());
         for (int n = 1; n <= 9; n++) Plain("Model" + n, new Vector3(60 + n, 0, 60));
         new GameObject("Model3DPosition").transform.position = new Vector3(40, 0, 49);
-        Scenes.Make("TorchLight", g => g.AddComponent<TorchLight>());
         for (int n = 1; n <= 11; n++)
         {
             Scenes.Make("LightFire" + n, g => { g.AddComponent<Light>(); g.AddComponent<LightSala3D>().IluminationSala = 1; });

@@ -125,7 +125,10 @@ public static class Scenes
             g.tag = "Player";
             g.transform.position = position;
             g.AddComponent<CharacterController>();
-            Clips(g.AddComponent<Animation>(), "idle", "running", "falling", "jump", "attack01", "damage", "diefire", "diehit", "dielava", "diewall", "gameover", "snakes", "intro");
+            var animation = Clips(g.AddComponent<Animation>(), "idle", "running", "falling", "jump", "attack01", "damage", "diefire", "diehit", "dielava", "diewall", "gameover", "snakes", "intro");
+            // The running clip's steps.
+            Host.AddEvent(animation["running"].clip, 0.25f, "AudioWalkEarth");
+            Host.AddEvent(animation["running"].clip, 0.75f, "AudioWalkStone");
             var controller = Blank(g.AddComponent<Shaman_Controller>());
             controller.shamanZones = zones;
             controller.MaskProjectilePrefab = Prefab("MaskProjectile", p => Projectile(p.AddComponent<MaskProjectile>()));

@@ -104,6 +104,7 @@ public class CalendarTests
         Assert.Equal(Calendar.Centre, Rig.transform.position);
         Assert.True(GameObject.Find("DoorsCalendar").animation["open"].time > 0);
         Assert.True(GameObject.Find("LightSala3D2").light.intensity > 0.5f);
+        Assert.True(GameObject.Find("Fuego1").particleEmitter.emit && GameObject.Find("LightFire11").light.intensity > 0);
         Host.Hold("right"); Host.Step(60); Host.Release("right"); Host.Step(2);
         Assert.Equal(2, Rig.ID_3DPosition);
         Assert.True(GameObject.Find("TextMural2").active);
@@ -182,7 +183,7 @@ public class CalendarTests
     public void TorchesLightsTheHoroscopeAndTheHelpLegendRespond()
     {
         OpenCalendar();
-        var torches = Play.Find<TorchLight>("TorchLight");
+        var torches = Play.Find<TorchLight>("Sala3D");
         torches.TorchLightON();
         Host.Step(30);
         Assert.True(GameObject.Find("Fuego3").particleEmitter.emit && GameObject.Find("Fog11").particleEmitter.emit);

@@ -17,6 +17,7 @@ public class PlayerTests
         Assert.True(Shaman.transform.position.x > start.x + 3, "ran to " + Shaman.transform.position);
         Assert.Equal(Shaman_Controller.ShamanStates.RUN, Shaman.state);
         Assert.True(Live("RunParticle(Clone)") > 0);
+        Assert.True(Live("Audio: walkEarth") > 0);
         Host.SetAxis("Horizontal", -1);
         Host.Step(25);
         Assert.InRange(Shaman.transform.eulerAngles.y, 160f, 200f);

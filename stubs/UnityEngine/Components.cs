@@ -58,6 +58,8 @@ namespace UnityEngine
     {
         public float length;
         public WrapMode wrapMode;
+        // Events the clip's art carries: at a time in the clip, a message to the animated object.
+        internal readonly List<(float time, string function)> events = new List<(float, string)>();
     }
 
     public class AnimationState
@@ -104,8 +106,10 @@ namespace UnityEngine
         {
             var s = this[name];
             if (s == null) { Debug.Log("The animation state " + name + " could not be played because it couldn't be found!"); return false; }
-            foreach (var other in states.Values) if (other.layer == s.layer) other.playing = false;
-            s.time = 0; s.playing = true;
+            // A clip already playing goes on without rewinding.
+            if (!s.playing) s.time = 0;
+            foreach (var other in states.Values) if (other != s && other.layer == s.layer) other.playing = false;
+            s.playing = true;
             return true;
         }
         public void CrossFade(string name) { Play(name); }
@@ -124,12 +128,24 @@ namespace UnityEngine
 
         internal void Advance(float dt)
         {
-            foreach (var s in states.Values.Where(s => s.playing))
+            foreach (var s in states.Values.Where(s => s.playing).ToList())
             {
+                float from = s.time;
                 s.time += dt * s.speed;
+                foreach (var e in s.clip.events)
+                    if (Crossed(from, s.time, e.time, s.length)) gameObject.SendMessage(e.function);
                 if (!s.Loops && s.time >= s.length) s.playing = false;
             }
             if (!isPlaying && queue.Count > 0) { var next = queue[0]; queue.RemoveAt(0); Play(next.name); }
+        }
+
+        /// <summary>Whether playing from one time to the next passed an event's time, the clip looping.</summary>
+        static bool Crossed(float from, float to, float at, float length)
+        {
+            if (length <= 0) return false;
+            for (float loop = (float)Math.Floor(from / length) * length; loop <= to; loop += length)
+                if (from < loop + at && loop + at <= to) return true;
+            return false;
         }
 
         internal override void CopyFrom(Component src, Func<Object, Object> remap)

@@ -50,6 +50,9 @@ namespace UnityEngine
         /// <summary>Loads a scene at once, as the first scene of a run.</summary>
         public static void Load(string name) { pendingLevel = name; FinishLoad(); }
 
+        /// <summary>An event of a clip's art: the message sent to the animated object when the clip passes that time.</summary>
+        public static void AddEvent(AnimationClip clip, float time, string function) { clip.events.Add((time, function)); }
+
         /// <summary>An object kept out of the running scene, to be cloned with Instantiate.</summary>
         public static GameObject Prefab(string name)
         {
