@@ -85,7 +85,6 @@ namespace UnityEngine
         public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() where T : Component { return gameObject.GetComponentsInChildren<T>(); }
         public bool CompareTag(string t) { return gameObject.CompareTag(t); }
@@ -264,10 +263,10 @@ namespace UnityEngine
         public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-        public Component AddComponent(Type type) { return Attach((Component)Activator.CreateInstance(type, true), true); }
+        internal Component AddComponent(Type type) { return Attach((Component)Activator.CreateInstance(type, true), true); }
         public Component AddComponent(string type) { return AddComponent(Host.FindType(type)); }
 
-        public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
+        internal Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
         public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
         public Component GetComponent(string type) { var t = Host.FindType(type); return t == null ? null : GetComponent(t); }
         internal T[] GetComponents<T>() where T : Component { return components.OfType<T>().Where(c => !c.destroyed).ToArray(); }
@@ -295,13 +294,6 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            if (name.Contains("/"))
-            {
-                var parts = name.Trim('/').Split('/');
-                var root = Host.Live().FirstOrDefault(g => g.name == parts[0] && g.transform.parent == null);
-                var t = root == null ? null : root.transform.Find(string.Join("/", parts.Skip(1)));
-                return t == null || !t.gameObject.activeSelf ? null : (parts.Length == 1 ? root : t.gameObject);
-            }
             return Host.Live().FirstOrDefault(g => g.name == name);
         }
         public static GameObject FindGameObjectWithTag(string tag) { return Host.Live().FirstOrDefault(g => g.tag == tag); }
