@@ -293,7 +293,7 @@ public static class Scenes
             if (f.GetValue(script) != null) continue;
             if (f.FieldType == typeof(AudioClip)) f.SetValue(script, new AudioClip { name = f.Name });
             else if (f.FieldType == typeof(Material)) f.SetValue(script, new Material { name = f.Name });
-            else if (f.FieldType == typeof(Texture) || f.FieldType == typeof(Texture2D)) f.SetValue(script, new Texture2D { name = f.Name });
+            else if (f.FieldType == typeof(Texture)) f.SetValue(script, new Texture { name = f.Name });
         }
         return script;
     }

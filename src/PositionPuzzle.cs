@@ -217,15 +217,11 @@ public class PositionPuzzle : MonoBehaviour {
 	public void setPositionRandom(){
 		// Only x and y are scattered; z stays as it is.
 		transform.position = new Vector3(r_positionx, r_positiony, transform.position.z);
-		animatedTX = false;
-		animatedTY = false;
 		animatedT = false;
 	}
 	
 	public void setRotationRandom(){
 		transform.rotation = Quaternion.Euler(r_rotationx, r_rotationy, transform.eulerAngles.z);
-		animatedRX = false;
-		animatedRY = false;
 		animatedR = false;
 	}
 	

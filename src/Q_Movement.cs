@@ -17,7 +17,6 @@ public class Q_Movement : MonoBehaviour {
 
 	void Awake () {
 		Q_LookAtController = GetComponent<LazyLookAt>();
-		Q_LookAtController.Q_MovementController = this;
 	}
 
 	public void SetPath(int path) {

@@ -165,16 +165,27 @@ public class CalendarTests
     {
         string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
         System.IO.Directory.CreateDirectory(dir);
-        string text = "FIRST LINE\n" + new string('a', 1100) + "*";
-        System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "mural1.txt"), text);
+        string file = System.IO.Path.Combine(dir, "mural1.txt");
+        // The two bytes of the last letter fall on both sides of the first 1024-byte read.
+        System.IO.File.WriteAllText(file, "FIRST LINE\n" + new string('\u00f1', 506) + "\u00e9*");
         try
         {
+            Play.Start();
+            Application.dataPath = dir;
+            CoreManager.Gamedata.BonusUnlocked = true;
+            Host.Click("Bonus");
+            Host.Step();
+            var size = Play.Find<TextProperties>("Mural1");
+            size.SizeX = TextProperties.SizeWords.fullWall; size.SizeY = TextProperties.SizeLines.fullWall;
+            Host.Step(2);
+            string[] lines = Play.Find<TextMesh>("Mural1").text.Split('\n');
+            Assert.Equal(("FIRST LINE", new string('\u00f1', 66)), (lines[0], lines[1]));
+            Assert.EndsWith("\u00f1\u00e9", lines.Last(l => l.Length > 0));
+
+            System.IO.File.WriteAllText(file, "NO END MARK");
             OpenCalendar(dir);
-            string shown = Play.Find<TextMesh>("Mural1").text;
-            string[] lines = shown.Split('\n');
-            Assert.Equal("FIRST LINE", lines[0]);
-            Assert.Equal(new string('a', 33), lines[1]);
-            Assert.Equal(8, lines.Count(l => l.Length > 0));
+            Assert.Equal("NO END MARK", Play.Find<TextMesh>("Mural1").text);
+            Assert.False(Play.Logged("Exception"));
         }
         finally { System.IO.Directory.Delete(dir, true); }
     }

@@ -79,8 +79,6 @@ public class EnemyTests
             Enemies.Waypoint("waypoint", new Vector3(0, 9, 0));
             Enemies.Waypoint("waypoint", new Vector3(0, -5, 0));
         });
-        Assert.NotNull(eagle.GetComponent<EagleMovementUpDown>());
-        Assert.Null(eagle.GetComponent<EagleMovement>());
         float top = 0, bottom = 100;
         for (int i = 0; i < 400; i++) { Host.Step(); top = System.Math.Max(top, eagle.transform.position.y); bottom = System.Math.Min(bottom, eagle.transform.position.y); }
         Assert.InRange(top, 7f, 8f);

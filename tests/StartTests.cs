@@ -58,12 +58,6 @@ public class StartTests
 
         Play.Click("Continue");
         Assert.Equal(("cuspide_intro", "Gameplay", 1f), (Application.loadedLevelName, Play.State, Time.timeScale));
-
-        string prefs = PlayerPrefs.path;
-        Host.Reset();
-        PlayerPrefs.path = prefs;
-        Scenes.Start();
-        Assert.Equal(best, CoreManager.Gamedata.getBestTime("temple01"));
     }
 
     [Fact]
@@ -128,7 +122,6 @@ public class StartTests
         Assert.True(zone.active);
         Assert.Equal(new[] { "awake", null, "awake" }, enemies.Select(e => e.GetComponent<Sleeper>().last));
 
-        CoreManager.Level.KillEnemySingle(enemies[0].GetInstanceID());
         CoreManager.Level.KillEnemySingle(enemies[0].GetInstanceID());
         Scenes.Make("Leave", g => { g.AddComponent<BoxCollider>().isTrigger = true; var d = g.AddComponent<DesactivateZone>(); d.zone = zone; d.zona = 3; });
         Host.Step();

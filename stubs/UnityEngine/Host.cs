@@ -27,11 +27,10 @@ namespace UnityEngine
         public static Action<string> SceneBuilder = name => { };
         /// <summary>Debug.Log lines not yet read.</summary>
         public static readonly List<string> Log = new List<string>();
-        public static bool Echo;
         /// <summary>What OnGUI drew in the last frame: labels, and buttons in brackets.</summary>
         public static IReadOnlyList<string> Drawn { get { return drawn; } }
 
-        internal static void Print(string line) { Log.Add(line); if (Echo) Console.WriteLine(line); }
+        internal static void Print(string line) { Log.Add(line); }
 
         /// <summary>Starts anew: an empty scene, time at zero, no input.</summary>
         public static void Reset()

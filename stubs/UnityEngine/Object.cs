@@ -78,7 +78,6 @@ namespace UnityEngine
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
-        public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
         public Light light { get { return GetComponent<Light>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
         public GUIText guiText { get { return GetComponent<GUIText>(); } }
@@ -259,7 +258,6 @@ namespace UnityEngine
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
         public Light light { get { return GetComponent<Light>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
-        public GUIText guiText { get { return GetComponent<GUIText>(); } }
         public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }

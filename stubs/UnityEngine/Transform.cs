@@ -89,16 +89,7 @@ namespace UnityEngine
             if (d.sqrMagnitude > 0) rotation = Quaternion.LookRotation(d, Vector3.up);
         }
 
-        public Transform Find(string path)
-        {
-            Transform t = this;
-            foreach (var part in path.Split('/'))
-            {
-                t = t.children.Find(c => c.gameObject.name == part && !c.destroyed);
-                if (t == null) return null;
-            }
-            return t;
-        }
+        public Transform Find(string name) { return children.Find(c => c.gameObject.name == name && !c.destroyed); }
         public Transform GetChild(int i) { return children[i]; }
         public IEnumerator GetEnumerator() { return children.FindAll(c => !c.destroyed).GetEnumerator(); }
 
