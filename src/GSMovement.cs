@@ -180,6 +180,7 @@ public class GSMovement : MonoBehaviour {
 		//DIE
 		if ( _die ) {
 			_state = State.Die;
+			return;
 		}
 
 		// contFindRetract makes the guardian react only on the first frame of a wall contact;

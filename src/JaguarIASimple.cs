@@ -81,9 +81,7 @@ public class JaguarIASimple : MonoBehaviour
 
 	void Patrol()
 	{
-		// Sends none every frame, so the jaguar stays put while patrolling and overrides any
-		// forward move.
-		SendMessage("MoveMeForward", JaguarMovementSimple.Forward.none);
+		SendMessage("MoveMeForward", JaguarMovementSimple.Forward.forward);
 	}
 
 	public void SaveWayPoints(Transform transform)

@@ -737,7 +737,7 @@ public class Shaman_Controller : MonoBehaviour
 	{
 
 		float XMove = CoreManager.Input.getHorAxis * GodPlayerSpeed * Time.deltaTime;
-		transform.Translate(Vector3.right * XMove);
+		transform.position += Vector3.right * XMove;
 
 		float YMove = CoreManager.Input.getVerAxis * GodPlayerSpeed * Time.deltaTime;
 		transform.Translate(Vector3.up * YMove);

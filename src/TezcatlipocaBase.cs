@@ -25,10 +25,13 @@ public class TezcatlipocaBase : MonoBehaviour {
     /// <summary>
     /// The hit always lands when eulerAngles.y is below 160 with the Shaman at lower x, or at 160
     /// or above with the Shaman at higher x. Otherwise, DAMAGE and ATTACK states block it. Life
-    /// below 1 means death, and each death is counted with addEnemyKill.
+    /// below 1 means death, and each death is counted once with addEnemyKill.
     /// </summary>
     public void ApplyDamage(int damage) {
 
+       // A dead warrior takes no more hits, so its kill is counted once.
+       if (life < 1)
+          return;
        if (transform.eulerAngles.y<160) {
           // GameObject.Find runs on every hit, and this throws if no object named Shaman exists.
           if (GameObject.Find("Shaman").transform.position.x<transform.position.x) {

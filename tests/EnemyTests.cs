@@ -145,13 +145,8 @@ public class EnemyTests
         float minX = 100, maxX = -100;
         for (int i = 0; i < 500; i++) { Host.Step(); minX = System.Math.Min(minX, jaguar.transform.position.x); maxX = System.Math.Max(maxX, jaguar.transform.position.x); }
         Assert.InRange(jaguar.transform.position.y, 0.9f, 1.1f);
-        if (simple)
-        {
-            // The simple jaguar's patrol holds it still.
-            Assert.Equal(70f, jaguar.transform.position.x, 1);
-            return;
-        }
         Assert.True(minX > 63 && maxX < 77 && maxX - minX > 6, minX + " " + maxX);
+        if (simple) return;
         Shaman.transform.position = jaguar.transform.position;
         Host.Step(3);
         Assert.True(Shaman.ShamanLife < 5);

@@ -45,6 +45,9 @@ public class GuardianTests
         Scenes.Make("Lava", g => { g.AddComponent<BoxCollider>().isTrigger = true; g.AddComponent<DeathZone>(); g.transform.position = guardian.transform.position; });
         Host.Step(3);
         Assert.Equal((GSIA.GuardianStoneStates.DIE, 1, 1), (ia.state, CoreManager.Gamedata.enemyKills, Live("ExplosionRock(Clone)")));
+        Vector3 dead = guardian.transform.position;
+        Host.Step(100);
+        Assert.Equal((GSIA.GuardianStoneStates.DIE, dead), (ia.state, guardian.transform.position));
         Assert.False(Known(guardian));
     }
 
@@ -132,6 +135,7 @@ public class GuardianTests
         tezcatlipoca.ApplyDamage(1);
         Assert.Equal((TDIA.TezcatlipocaStates.ATTACK, life), (ia.state, tezcatlipoca.life));
         warrior.transform.eulerAngles = new Vector3(0, shamanRight ? 180 : 0, 0);
+        tezcatlipoca.ApplyDamage(100);
         tezcatlipoca.ApplyDamage(100);
         Assert.Equal((TDIA.TezcatlipocaStates.DIE, 1), (ia.state, CoreManager.Gamedata.enemyKills));
         Host.Step(300);

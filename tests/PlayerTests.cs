@@ -137,24 +137,31 @@ public class PlayerActionTests
     {
         Play.NewGame();
         var zones = Shaman.shamanZones;
+        var eagle = Play.Find<EagleIA>("Eagle");
         zones.zone3.active = true;
+        CoreManager.Level.awakeEnemies("zona3");
+        Host.Step(2);
+        Assert.NotEqual(EagleIA.EagleStates.SLEEP, eagle.state);
         Scenes.Make("Lava", g => { g.AddComponent<BoxCollider>().isTrigger = true; g.AddComponent<DeathZone>(); g.transform.position = Shaman.transform.position; });
         Host.Step(2);
         Assert.Equal(Shaman_Controller.ShamanStates.DIE, Shaman.state);
-        Assert.False(zones.zone3.active);
+        Assert.Equal((false, EagleIA.EagleStates.SLEEP), (zones.zone3.active, eagle.state));
     }
 
     [Fact]
     public void GodModeFliesWithBothAxesAndTakesNoDamage()
     {
         Play.NewGame();
-        Host.Step(5);
+        Host.SetAxis("Horizontal", -1);
+        Host.Step(10);
         Play.Press("g");
         Assert.True(Shaman_Controller.GodMode);
         Vector3 start = Shaman.transform.position;
         Host.SetAxis("Vertical", 1);
+        Host.SetAxis("Horizontal", -1);
         Host.Step(10);
         Assert.True(Shaman.transform.position.y > start.y + 4);
+        Assert.True(Shaman.transform.position.x < start.x - 4);
         Shaman.SendMessage("ApplyDamage", 3);
         Assert.Equal(5, Shaman.ShamanLife);
         Host.SetAxis("Vertical", 0);
