@@ -139,7 +139,8 @@ public static class Guardians
             g.tag = "JaguarStatueCollider";
             g.transform.position = position;
             g.AddComponent<EnemyBase>().zone = zone;
-            g.AddComponent<SphereCollider>();
+            // Its body reaches the masks' flight height.
+            g.AddComponent<SphereCollider>().radius = 1.5f;
             g.AddComponent<Rigidbody>().isKinematic = true;
             g.AddComponent<JSMesh>().mesh_controller = Scenes.Child(g, "JSBody", c => c.AddComponent<MeshRenderer>()).GetComponent<MeshRenderer>();
             Scenes.Child(g, "JSModel", c => { Scenes.Clips(c.AddComponent<Animation>(), "idle", "die"); c.AddComponent<JSAnimation>(); });
@@ -156,10 +157,10 @@ public static class Guardians
                 Scenes.Child(p, "SpineDamage", d => { d.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.3f, 0.3f); d.collider.isTrigger = true; d.AddComponent<Rigidbody>().isKinematic = true; d.AddComponent<SpineProjectileDamage>().damage = 1; });
             });
             var shot = Scenes.Effect("SpineShot");
-            // Each source faces so that its local back is the way its spines fly.
+            // Each source faces so that its local back is the way its spines fly, and sits outside the body.
             GameObject Source(string name, float yaw, float pitch) => Scenes.Child(g, name, c =>
             {
-                c.transform.localPosition = new Vector3(0, 1, 0);
+                c.transform.localPosition = Quaternion.Euler(pitch, yaw, 0) * new Vector3(0, 0, -2.5f);
                 c.transform.localRotation = Quaternion.Euler(pitch, yaw, 0);
                 var source = c.AddComponent<SpineSourceProjectile>();
                 source.ProjectilePrefab = spine;

@@ -11,7 +11,8 @@ using UnityEngine;
 ///   click TEXT               click the GUI button with that text
 ///   run N                    run N frames (a bare number does the same)
 ///   quit
-/// After each command it prints the log, the GUI drawn and the GUIText texts.
+/// After each command it prints the log, the scene and state, the shaman and the boss, the GUI
+/// drawn, the camera that is on and where it is, and the GUIText and TextMesh texts.
 /// </summary>
 public static class Program
 {
@@ -61,7 +62,11 @@ public static class Program
         if (boss != null && boss.Q_AIController != null)
             Console.WriteLine("boss: " + boss.Q_AIController.state + "  life " + boss.life);
         if (Host.Drawn.Count > 0) Console.WriteLine("gui: " + string.Join("  ", Host.Drawn));
+        var camera = Resources.FindObjectsOfTypeAll(typeof(Camera)).Cast<Camera>().FirstOrDefault(c => c.gameObject.active && c.enabled);
+        if (camera != null) Console.WriteLine("camera: " + camera.gameObject.name + " " + camera.transform.position);
         var texts = Resources.FindObjectsOfTypeAll(typeof(GUIText)).Cast<GUIText>().Where(t => t.gameObject.active && t.enabled && t.text != "");
         foreach (var t in texts) Console.WriteLine("text " + t.gameObject.name + ": " + t.text);
+        var meshes = Resources.FindObjectsOfTypeAll(typeof(TextMesh)).Cast<TextMesh>().Where(t => t.gameObject.active && t.text != "");
+        foreach (var t in meshes) Console.WriteLine("mesh text " + t.gameObject.name + ": " + t.text.Replace("\n", " / ").Trim());
     }
 }

@@ -49,7 +49,7 @@ public static class Scenes
         {
             case "temple01":
                 Level();
-                Temple();
+                Temple.Build();
                 break;
             case "cuspide_intro":
                 Pyramid.Intro();
@@ -132,9 +132,9 @@ public static class Scenes
             var controller = Blank(g.AddComponent<Shaman_Controller>());
             controller.shamanZones = zones;
             controller.MaskProjectilePrefab = Prefab("MaskProjectile", p => Projectile(p.AddComponent<MaskProjectile>()));
-            controller.JumpOneShot = Prefab("JumpOneShot", p => p.AddComponent<ParticleEmitter>());
-            controller.RunParticle = Prefab("RunParticle", p => p.AddComponent<ParticleEmitter>());
-            controller.SnakesExplosion = Prefab("SnakesExplosion", p => p.AddComponent<ParticleEmitter>());
+            controller.JumpOneShot = Particles("JumpOneShot");
+            controller.RunParticle = Particles("RunParticle");
+            controller.SnakesExplosion = Particles("SnakesExplosion");
             g.AddComponent<Shaman_Motor>();
             g.AddComponent<Shaman_Animator>();
             Child(g, "Head", c => { c.transform.localPosition = new Vector3(0, 2, 0); c.AddComponent<HeadLoad>(); });
@@ -162,6 +162,12 @@ public static class Scenes
         });
     }
 
+    /// <summary>A burst of particles that removes itself after half a second.</summary>
+    static GameObject Particles(string name)
+    {
+        return Prefab(name, p => { p.AddComponent<ParticleEmitter>(); p.AddComponent<JumpFX2>().activateWaitSeconds = 0.5f; });
+    }
+
     /// <summary>A thrown mask: a small box on a kinematic body, with its explosions.</summary>
     static void Projectile(MonoBehaviour mask)
     {
@@ -173,44 +179,6 @@ public static class Scenes
 
     /// <summary>An effect prefab: it is sent "killSelf", so it carries KillTimer.</summary>
     public static GameObject Effect(string name) { return Prefab(name, p => p.AddComponent<KillTimer>()); }
-
-    /// <summary>temple01 beyond what every level holds: a floor, a checkpoint, a stone, an eagle woken with zone 3, and the WinZone ahead.</summary>
-    static void Temple()
-    {
-        Make("Floor", g => { g.AddComponent<BoxCollider>().size = new Vector3(400, 1, 10); g.transform.position = new Vector3(100, -0.5f, 0); });
-        Make("Limits", g =>
-        {
-            var limits = g.AddComponent<Shaman_Limits>();
-            limits.ShamanPlayer = GameObject.Find("Shaman").transform;
-            limits.Limit_Left = new GameObject("LimitLeft").transform;
-            limits.Limit_Left.position = new Vector3(-20, 0, 0);
-            limits.Limit_Right = new GameObject("LimitRight").transform;
-            limits.Limit_Right.position = new Vector3(290, 0, 0);
-        });
-        Make("Checkpoint", g =>
-        {
-            g.transform.position = new Vector3(20, 1, 0);
-            g.AddComponent<MeshRenderer>();
-            var checkpoint = g.AddComponent<CheckpointEnter>();
-            checkpoint.CheckpointParticles = Prefab("CheckpointParticles", p => { });
-            checkpoint.CheckpointSnakeEyes = Prefab("CheckpointSnakeEyes", p => { });
-            Child(g, "RespawnTrigger", c => { c.AddComponent<BoxCollider>().isTrigger = true; c.AddComponent<UpdateRespawnPos>(); });
-        });
-        Stone(new Vector3(30, 0.5f, 0));
-        var zone3 = GameObject.Find("Zones").GetComponent<ShamanZones>().zone3;
-        zone3.active = false;
-        Make("EnterZone3", g => { g.transform.position = new Vector3(45, 1, 0); g.AddComponent<BoxCollider>().isTrigger = true; var a = g.AddComponent<ActivateZone>(); a.zone = zone3; a.zona = 3; });
-        Enemies.Eagle(new Vector3(60, 3, 0), "zona3");
-        Enemies.Waypoint("waypoint", new Vector3(54, 3, 0));
-        Enemies.Waypoint("waypoint", new Vector3(66, 3, 0));
-        Make("WinZone", g =>
-        {
-            g.transform.position = new Vector3(280, 2, 0);
-            g.AddComponent<BoxCollider>().size = new Vector3(2, 6, 4);
-            g.collider.isTrigger = true;
-            g.AddComponent<WinZone>();
-        });
-    }
 
     /// <summary>A stone the snakes can carry.</summary>
     public static GameObject Stone(Vector3 position)

@@ -22,6 +22,7 @@ public class CalendarTests
     static void IntoTheRoom()
     {
         OpenCalendar();
+        Assert.False(GameObject.Find("Fuego1").particleEmitter.emit || GameObject.Find("Fog1").particleEmitter.emit);
         Play.Press("x");
         Host.Step(400);
         Play.Press("f1");
@@ -88,9 +89,11 @@ public class CalendarTests
         Assert.Equal(home, Piece(k).transform.position);
         Assert.Equal(1, Resources.FindObjectsOfTypeAll(typeof(GameObject)).Count(o => o.name == "PointEffect(Clone)"));
 
+        var sparks = GameObject.Find("Sparks").particleEmitter;
+        Assert.False(sparks.emit);
         Play.Press("f1");
         Host.Step(5);
-        Assert.Equal(FinishEffect.EffectState.start, Play.Find<FinishEffect>("FinishEffect").state);
+        Assert.Equal((FinishEffect.EffectState.start, true), (Play.Find<FinishEffect>("FinishEffect").state, sparks.emit));
         Host.Step(250);
         Assert.True(Puzzle.transform.position.y > 11);
         Assert.Equal(CameraCalendar.StateCamera.animate, Rig.state);
@@ -124,6 +127,12 @@ public class CalendarTests
         var pointer = GameObject.Find("BoxSelection").transform.Find("Selection3D");
         var camera = GameObject.Find("Main Camera").transform;
 
+        pointer.position = GameObject.Find("wordpress").transform.position;
+        Host.Step(2);
+        Play.Press("x");
+        Host.Step(2);
+        Assert.True(Play.Logged("OpenURL"));
+
         pointer.position = GameObject.Find("picture1").transform.position;
         Host.Step(2);
         Play.Press("x");
@@ -134,13 +143,8 @@ public class CalendarTests
         Host.Step(2);
         Assert.Equal((GameObject.Find("CamWall1").transform.position, CameraCalendar.StateCamera.select), (camera.position, Rig.state));
 
-        pointer.position = GameObject.Find("wordpress").transform.position;
-        Host.Step(2);
-        Play.Press("x");
-        Host.Step(2);
-        Assert.True(Play.Logged("OpenURL"));
-
-        pointer.position = GameObject.Find("model1").transform.position;
+        Vector3 item = GameObject.Find("model1").transform.position;
+        pointer.position = new Vector3(item.x, item.y, pointer.position.z);
         Host.Step(2);
         Play.Press("x");
         Host.Step(2);

@@ -9,20 +9,15 @@ public class EnemyTests
     [Fact]
     public void AnEagleWakesFindsItsWaypointsPatrolsAndDiesOnce()
     {
-        GameObject eagle = null;
-        Play.Level(() =>
-        {
-            eagle = Enemies.Eagle(new Vector3(40, 3, 0), "zona3");
-            Enemies.Waypoint("waypoint", new Vector3(36, 3, 0));
-            Enemies.Waypoint("waypoint", new Vector3(44, 3, 0));
-        });
+        Play.NewGame();
+        var eagle = GameObject.Find("Eagle");
         var ia = eagle.GetComponent<EagleIA>();
         var mesh = eagle.GetComponent<EagleMesh>();
         Host.Step(5);
         Assert.Equal(EagleIA.EagleStates.SLEEP, ia.state);
         Assert.False(mesh.mesh_body.enabled);
 
-        CoreManager.Level.awakeEnemies("zona3");
+        Shaman.transform.position = new Vector3(45, 1, 0);
         Host.Step(300);
         Assert.True(mesh.mesh_body.enabled);
         Assert.NotNull(ia.wayPoint2);
@@ -54,10 +49,11 @@ public class EnemyTests
     [Fact]
     public void AnEagleHurtsTheShamanAndAMaskHurtsTheEagle()
     {
-        GameObject eagle = null;
-        Play.Level(() => eagle = Enemies.Eagle(new Vector3(8, 1, 0), "zona3"));
-        CoreManager.Level.awakeEnemies("zona3");
+        Play.NewGame();
+        var eagle = GameObject.Find("Eagle");
+        Shaman.transform.position = new Vector3(45, 1, 0);
         Host.Step(5);
+        eagle.transform.position = new Vector3(53, 1, 0);
         Host.SetAxis("Horizontal", 1);
         Host.Step(2);
         Host.SetAxis("Horizontal", 0);
@@ -72,16 +68,12 @@ public class EnemyTests
     [Fact]
     public void TheUpDownEagleSwapsAtEachWaypointAndHurtsTheShaman()
     {
-        GameObject eagle = null;
-        Play.Level(() =>
-        {
-            eagle = Enemies.EagleUpDown(new Vector3(0, 5, 0));
-            Enemies.Waypoint("waypoint", new Vector3(0, 9, 0));
-            Enemies.Waypoint("waypoint", new Vector3(0, -5, 0));
-        });
+        Play.NewGame();
+        var eagle = GameObject.Find("EagleUpDown");
+        Shaman.transform.position = new Vector3(74, 1, 0);
         float top = 0, bottom = 100;
         for (int i = 0; i < 400; i++) { Host.Step(); top = System.Math.Max(top, eagle.transform.position.y); bottom = System.Math.Min(bottom, eagle.transform.position.y); }
-        Assert.InRange(top, 7f, 8f);
+        Assert.InRange(top, 7.5f, 8.5f);
         Assert.InRange(bottom, 2.9f, 3.1f);
         Assert.True(Shaman.ShamanLife < 5);
     }
@@ -89,17 +81,11 @@ public class EnemyTests
     [Fact]
     public void TheDivingEaglePatrolsDivesAtTheShamanAndPullsOut()
     {
-        GameObject aguila = null;
-        Play.Level(() =>
-        {
-            aguila = Enemies.Aguila(new Vector3(-6, 6, 0));
-            Enemies.Waypoint("airwaypoint", new Vector3(-12, 6, 0));
-            Enemies.Waypoint("airwaypoint", new Vector3(12, 6, 0));
-        });
-        Shaman.transform.position = new Vector3(40, 1, 0);
+        Play.NewGame();
+        var aguila = GameObject.Find("Aguila");
         float minX = 100, maxX = -100;
         for (int i = 0; i < 300; i++) { Host.Step(); minX = System.Math.Min(minX, aguila.transform.position.x); maxX = System.Math.Max(maxX, aguila.transform.position.x); }
-        Assert.True(minX > -13 && maxX < 13 && maxX - minX > 15, minX + " " + maxX);
+        Assert.True(minX > 79 && maxX < 93 && maxX - minX > 8, minX + " " + maxX);
         Assert.Equal(6f, aguila.transform.position.y, 1);
         Shaman.transform.position = new Vector3(aguila.transform.position.x, 1, 0);
         float lowest = 100;
@@ -112,17 +98,11 @@ public class EnemyTests
     [Fact]
     public void TheRockGuardianPatrolsAndLungesAtTheShaman()
     {
-        GameObject guardian = null;
-        Play.Level(() =>
-        {
-            guardian = Enemies.RockGuardian(new Vector3(70, 1, 0));
-            Enemies.Waypoint("waypoint", new Vector3(64, 1, 0));
-            Enemies.Waypoint("waypoint", new Vector3(76, 1, 0));
-        });
-        Shaman.transform.position = new Vector3(-10, 1, 0);
+        Play.NewGame();
+        var guardian = GameObject.Find("RockGuardian");
         float minX = 100, maxX = -100;
         for (int i = 0; i < 300; i++) { Host.Step(); minX = System.Math.Min(minX, guardian.transform.position.x); maxX = System.Math.Max(maxX, guardian.transform.position.x); }
-        Assert.True(minX > 62 && maxX < 78 && maxX - minX > 6, minX + " " + maxX);
+        Assert.True(minX > 99 && maxX < 113 && maxX - minX > 6, minX + " " + maxX);
         Shaman.transform.position = guardian.transform.position + guardian.transform.right * 8;
         Vector3 before = guardian.transform.position;
         Host.Step(60);
@@ -130,22 +110,16 @@ public class EnemyTests
     }
 
     [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public void AJaguarFallsToTheFloorAndWalksBetweenWaypoints(bool simple)
+    [InlineData(false, 124)]
+    [InlineData(true, 136)]
+    public void AJaguarWalksBetweenItsWaypoints(bool simple, float x)
     {
-        GameObject jaguar = null;
-        Play.Level(() =>
-        {
-            jaguar = Enemies.Jaguar(new Vector3(70, 3, 0), simple);
-            Enemies.Waypoint("waypoint", new Vector3(65, 1, 0));
-            Enemies.Waypoint("waypoint", new Vector3(75, 1, 0));
-        });
-        Shaman.transform.position = new Vector3(-10, 1, 0);
-        float minX = 100, maxX = -100;
+        Play.NewGame();
+        var jaguar = GameObject.FindGameObjectsWithTag("Untagged").Single(g => g.name == "Jaguar" && g.transform.position.x == x);
+        float minX = x, maxX = x;
         for (int i = 0; i < 500; i++) { Host.Step(); minX = System.Math.Min(minX, jaguar.transform.position.x); maxX = System.Math.Max(maxX, jaguar.transform.position.x); }
         Assert.InRange(jaguar.transform.position.y, 0.9f, 1.1f);
-        Assert.True(minX > 63 && maxX < 77 && maxX - minX > 6, minX + " " + maxX);
+        Assert.True(minX > x - 7 && maxX < x + 7 && maxX - minX > 4, minX + " " + maxX);
         if (simple) return;
         Shaman.transform.position = jaguar.transform.position;
         Host.Step(3);

@@ -25,15 +25,6 @@ public static class Play
         Host.Step(2);
     }
 
-    /// <summary>A new game whose temple01 also holds what the test adds.</summary>
-    public static void Level(System.Action extra)
-    {
-        Start();
-        Host.SceneBuilder = name => { Scenes.Build(name); if (name == "temple01") extra(); };
-        Host.Click("New game (normal)");
-        Host.Step(2);
-    }
-
     /// <summary>A new game opened at the level of that index (1 the intro cutscene, 2 the boss fight, 3 the ending).</summary>
     public static void Open(int level)
     {

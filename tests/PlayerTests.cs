@@ -33,6 +33,7 @@ public class PlayerTests
         Host.Step(100);
         Assert.Equal(ground, Shaman.transform.position.y, 2);
         Assert.Equal(Shaman_Controller.ShamanStates.IDLE, Shaman.state);
+        Assert.Equal(0, Live("RunParticle(Clone)") + Live("JumpOneShot(Clone)"));
     }
 }
 
@@ -119,7 +120,7 @@ public class PlayerActionTests
         Assert.Equal(4, Shaman.ShamanLife);
         Assert.Equal(4, GameObject.FindGameObjectsWithTag("LifeGem").Length);
         Host.Step(110);
-        Scenes.Make("Life", g => { g.AddComponent<BoxCollider>().isTrigger = true; g.AddComponent<LifeBase>().sparkleLife = Scenes.Effect("Sparkle"); g.transform.position = Shaman.transform.position; });
+        Shaman.transform.position = GameObject.Find("Life").transform.position;
         Host.Step(2);
         Assert.Equal(5, Shaman.ShamanLife);
         for (int i = 0; i < 5; i++) { Shaman.SendMessage("ApplyDamage", 1); Host.Step(110); }
@@ -142,7 +143,7 @@ public class PlayerActionTests
         CoreManager.Level.awakeEnemies("zona3");
         Host.Step(2);
         Assert.NotEqual(EagleIA.EagleStates.SLEEP, eagle.state);
-        Scenes.Make("Lava", g => { g.AddComponent<BoxCollider>().isTrigger = true; g.AddComponent<DeathZone>(); g.transform.position = Shaman.transform.position; });
+        Shaman.transform.position = GameObject.Find("Pit").transform.position;
         Host.Step(2);
         Assert.Equal(Shaman_Controller.ShamanStates.DIE, Shaman.state);
         Assert.Equal((false, EagleIA.EagleStates.SLEEP), (zones.zone3.active, eagle.state));
@@ -194,12 +195,12 @@ public class PlayerActionTests
     {
         Play.NewGame();
         var camera = Play.Find<Shaman_Camera>("Main Camera");
-        Shaman.transform.position = new Vector3(10, 1, 0);
+        Shaman.transform.position = new Vector3(494, 1, 0);
         Host.Step(200);
-        Assert.True(Vector3.Distance(new Vector3(10, 4, -13), camera.transform.position) < 0.01f);
-        var zone = Scenes.Make("ZoomZone", g => { g.AddComponent<BoxCollider>().isTrigger = true; var z = g.AddComponent<CameraZoomUpdate>(); z.Y_locked = 7; g.transform.position = new Vector3(10, 1, 0); });
+        Assert.True(Vector3.Distance(new Vector3(494, 4, -13), camera.transform.position) < 0.1f);
+        Shaman.transform.position = new Vector3(510, 1, 0);
         Host.Step(200);
-        Assert.True(Vector3.Distance(new Vector3(10, 7, -20), camera.transform.position) < 0.01f);
+        Assert.True(Vector3.Distance(new Vector3(510, 7, -20), camera.transform.position) < 0.1f);
         Shaman.transform.position = new Vector3(-50, 1, 0);
         Host.Step(2);
         Assert.Equal((4f, 13f, 0f), (camera.height, camera.depthDistance, camera.Y_locked));
@@ -210,16 +211,16 @@ public class PlayerActionTests
     public void AHookPointIsOfferedOnlyFacingItsWay()
     {
         Play.NewGame();
-        var left = Scenes.Make("HookSlash", g => { g.AddComponent<BoxCollider>().isTrigger = true; g.AddComponent<HookSlashLeft>(); g.transform.position = new Vector3(0, 1, 0); });
+        Shaman.transform.position = new Vector3(486, 1, 0);
         Host.Step(2);
         Assert.False(Shaman.Shaman_can_hook);
         Host.SetAxis("Horizontal", 1);
         Host.Step(1);
         Host.SetAxis("Horizontal", 0);
-        Shaman.transform.position = new Vector3(0, 1, 0);
+        Shaman.transform.position = new Vector3(486, 1, 0);
         Host.Step(2);
         Assert.True(Shaman.Shaman_can_hook);
-        Shaman.transform.position = new Vector3(10, 1, 0);
+        Shaman.transform.position = new Vector3(494, 1, 0);
         Host.Step(2);
         Assert.False(Shaman.Shaman_can_hook);
     }

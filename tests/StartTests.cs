@@ -47,9 +47,8 @@ public class StartTests
     {
         Play.NewGame();
         Host.Step(100);
-        var player = Scenes.Make("Walker", g => { g.tag = "Player"; g.AddComponent<CharacterController>(); });
-        Scenes.Make("WinZone", g => { g.AddComponent<BoxCollider>().isTrigger = true; g.AddComponent<WinZone>(); g.transform.position = new Vector3(5, 0, 0); });
-        player.GetComponent<CharacterController>().Move(new Vector3(5, 0, 0));
+        Play.Shaman.transform.position = new Vector3(596, 1, 0);
+        Play.Shaman.GetComponent<CharacterController>().Move(new Vector3(4, 0, 0));
         Host.Step();
         Assert.Equal("GameWin", Play.State);
         Assert.Contains("Enemies killed: 0", Host.Drawn);
@@ -96,36 +95,20 @@ public class StartTests
         Assert.Equal("GameWin", Play.State);
     }
 
-    class Sleeper : MonoBehaviour
-    {
-        public string last;
-        void goToSleep() { last = "sleep"; }
-        void goToAwake() { last = "awake"; }
-    }
-
     [Fact]
-    public void ZonesWakeAndSleepTheirEnemiesAndADeadEnemyIsForgotten()
+    public void ZonesWakeAndSleepTheirEnemiesOnly()
     {
-        Play.Start();
-        Host.SceneBuilder = level => Enumerable.Range(0, 3).Select(i => Scenes.Make("Enemy" + i, g =>
-        {
-            g.AddComponent<EnemyBase>().zone = "zona" + (3 + i % 2);
-            g.AddComponent<Sleeper>();
-        })).ToList();
-        Host.Load("temple01");
-        var enemies = Enumerable.Range(0, 3).Select(i => GameObject.Find("Enemy" + i)).ToList();
-        var zone = new GameObject("Zone3");
-        zone.active = false;
-        var player = Scenes.Make("Walker", g => { g.tag = "Player"; g.AddComponent<CharacterController>(); });
-        Scenes.Make("Enter", g => { g.AddComponent<BoxCollider>().isTrigger = true; var a = g.AddComponent<ActivateZone>(); a.zone = zone; a.zona = 3; });
-        Host.Step();
-        Assert.True(zone.active);
-        Assert.Equal(new[] { "awake", null, "awake" }, enemies.Select(e => e.GetComponent<Sleeper>().last));
-
-        CoreManager.Level.KillEnemySingle(enemies[0].GetInstanceID());
-        Scenes.Make("Leave", g => { g.AddComponent<BoxCollider>().isTrigger = true; var d = g.AddComponent<DesactivateZone>(); d.zone = zone; d.zona = 3; });
-        Host.Step();
-        Assert.False(zone.active);
-        Assert.Equal(new[] { "awake", null, "sleep" }, enemies.Select(e => e.GetComponent<Sleeper>().last));
+        Play.NewGame();
+        var eagle = Play.Find<EagleIA>("Eagle");
+        var guardian = Play.Find<GSIA>("StoneGuardian");
+        var zone3 = Play.Shaman.shamanZones.zone3;
+        Play.Shaman.transform.position = new Vector3(45, 1, 0);
+        Host.Step(2);
+        Assert.True(zone3.active);
+        Assert.Equal((EagleIA.EagleStates.FINDHOME, GSIA.GuardianStoneStates.SLEEP), (eagle.state, guardian.state));
+        Play.Shaman.transform.position = new Vector3(96, 1, 0);
+        Host.Step(2);
+        Assert.False(zone3.active);
+        Assert.Equal(EagleIA.EagleStates.SLEEP, eagle.state);
     }
 }

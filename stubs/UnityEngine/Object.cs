@@ -267,7 +267,12 @@ namespace UnityEngine
         internal Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
         public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
         public Component GetComponent(string type) { var t = Host.FindType(type); return t == null ? null : GetComponent(t); }
-        internal T[] GetComponents<T>() where T : Component { return components.OfType<T>().Where(c => !c.destroyed).ToArray(); }
+        internal List<T> GetComponents<T>() where T : Component
+        {
+            var found = new List<T>();
+            foreach (var c in components) if (c is T t && !c.destroyed) found.Add(t);
+            return found;
+        }
         public T GetComponentInChildren<T>() where T : Component { return GetComponentsInChildren<T>().FirstOrDefault(); }
         public T[] GetComponentsInChildren<T>() where T : Component
         {

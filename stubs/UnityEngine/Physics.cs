@@ -130,16 +130,15 @@ namespace UnityEngine
         internal static List<(Collider, int)> Sweep(Collider self, Vector3 motion)
         {
             var hits = new List<(Collider, int)>();
-            var solids = Solids(self).ToList();
+            var solids = Solids(self).Select(c => (c, c.bounds)).ToList();
             for (int axis = 0; axis < 3; axis++)
             {
                 float d = motion[axis];
                 if (d == 0) continue;
                 Bounds b = self.bounds;
                 Collider blocker = null;
-                foreach (var other in solids)
+                foreach (var (other, o) in solids)
                 {
-                    Bounds o = other.bounds;
                     if (!Overlap(b, o, axis)) continue;
                     float gap = d > 0 ? o.min[axis] - b.max[axis] : o.max[axis] - b.min[axis];
                     if (d > 0 ? gap < -1e-4f || gap >= d : gap > 1e-4f || gap <= d) continue;
@@ -212,13 +211,16 @@ namespace UnityEngine
                 }
             }
             var colliders = Live().ToList();
+            var bounds = colliders.Select(c => c.bounds).ToList();
+            var bodies = colliders.Select(Body).ToList();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
-                    if (Ignored(a, b) || !Moves(a) && !Moves(b) || Body(a) != null && Body(a) == Body(b) || !Overlap(a.bounds, b.bounds)) continue;
+                    Rigidbody ba = bodies[i], bb = bodies[j];
+                    if (!(a is CharacterController) && ba == null && !(b is CharacterController) && bb == null || ba != null && ba == bb || !Overlap(bounds[i], bounds[j]) || Ignored(a, b)) continue;
                     bool trigger = a.isTrigger || b.isTrigger;
-                    if (!trigger && (Body(a) == null && Body(b) == null || !Detects(a) || !Detects(b))) continue;
+                    if (!trigger && (ba == null && bb == null || !Detects(a) || !Detects(b))) continue;
                     if (now.Contains((b, a))) continue;
                     now.Add((a, b));
                     bool entered = !touching.Contains((a, b)) && !touching.Contains((b, a));
@@ -250,9 +252,8 @@ namespace UnityEngine
             Send(a, "OnCollisionEnter", new Collision { gameObject = b.gameObject });
             Send(b, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
         }
-        /// <summary>Unity reports a contact only when one side has a rigidbody or a character controller.</summary>
-        static bool Moves(Collider c) { return c is CharacterController || Body(c) != null; }
-        /// <summary>The rigidbody a collider belongs to: its own, or its nearest parent's.</summary>
+        /// <summary>The rigidbody a collider belongs to: its own, or its nearest parent's. Unity reports a
+        /// contact only when one side has a rigidbody or a character controller.</summary>
         static Rigidbody Body(Collider c)
         {
             for (Transform t = c.transform; t != null; t = t.parent) { var body = t.GetComponent<Rigidbody>(); if (body != null) return body; }
