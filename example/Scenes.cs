@@ -180,6 +180,20 @@ public static class Scenes
     /// <summary>An effect prefab: it is sent "killSelf", so it carries KillTimer.</summary>
     public static GameObject Effect(string name) { return Prefab(name, p => p.AddComponent<KillTimer>()); }
 
+    /// <summary>A solid box of that size.</summary>
+    public static GameObject Volume(string name, Vector3 at, Vector3 size)
+    {
+        return Make(name, g => { g.transform.position = at; g.AddComponent<BoxCollider>().size = size; });
+    }
+
+    /// <summary>A trigger box of that size.</summary>
+    public static GameObject Trigger(string name, Vector3 at, Vector3 size)
+    {
+        var g = Volume(name, at, size);
+        g.collider.isTrigger = true;
+        return g;
+    }
+
     /// <summary>A stone the snakes can carry.</summary>
     public static GameObject Stone(Vector3 position)
     {
