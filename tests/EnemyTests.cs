@@ -83,8 +83,7 @@ public class EnemyTests
     {
         Play.NewGame();
         var aguila = GameObject.Find("Aguila");
-        float minX = 100, maxX = -100;
-        for (int i = 0; i < 300; i++) { Host.Step(); minX = System.Math.Min(minX, aguila.transform.position.x); maxX = System.Math.Max(maxX, aguila.transform.position.x); }
+        var (minX, maxX) = SpanX(aguila.transform, 300);
         Assert.True(minX > 79 && maxX < 93 && maxX - minX > 8, minX + " " + maxX);
         Assert.Equal(6f, aguila.transform.position.y, 1);
         Shaman.transform.position = new Vector3(aguila.transform.position.x, 1, 0);
@@ -100,8 +99,7 @@ public class EnemyTests
     {
         Play.NewGame();
         var guardian = GameObject.Find("RockGuardian");
-        float minX = 100, maxX = -100;
-        for (int i = 0; i < 300; i++) { Host.Step(); minX = System.Math.Min(minX, guardian.transform.position.x); maxX = System.Math.Max(maxX, guardian.transform.position.x); }
+        var (minX, maxX) = SpanX(guardian.transform, 300);
         Assert.True(minX > 99 && maxX < 113 && maxX - minX > 6, minX + " " + maxX);
         Shaman.transform.position = guardian.transform.position + guardian.transform.right * 8;
         Vector3 before = guardian.transform.position;
@@ -116,8 +114,7 @@ public class EnemyTests
     {
         Play.NewGame();
         var jaguar = GameObject.FindGameObjectsWithTag("Untagged").Single(g => g.name == "Jaguar" && g.transform.position.x == x);
-        float minX = x, maxX = x;
-        for (int i = 0; i < 500; i++) { Host.Step(); minX = System.Math.Min(minX, jaguar.transform.position.x); maxX = System.Math.Max(maxX, jaguar.transform.position.x); }
+        var (minX, maxX) = SpanX(jaguar.transform, 500);
         Assert.InRange(jaguar.transform.position.y, 0.9f, 1.1f);
         Assert.True(minX > x - 7 && maxX < x + 7 && maxX - minX > 4, minX + " " + maxX);
         if (simple) return;

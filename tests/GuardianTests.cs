@@ -5,6 +5,8 @@ using static Play;
 
 public class GuardianTests
 {
+    /// <summary>The level's Tezcatlipoca warrior of the HARD type.</summary>
+    static GameObject HardWarrior { get { return GameObject.FindGameObjectsWithTag("TezcatlipocaCollider").Single(g => g.GetComponent<TDIA>().tezcatlipoca_type == TDIA.TezcatlipocaTYPE.HARD); } }
 
     [Fact]
     public void AStoneGuardianPatrolsRushesAtTheShamanAndDiesInADeathZone()
@@ -132,7 +134,7 @@ public class GuardianTests
     public void TheHardWarriorThrowsASpearThatHurtsTheShaman()
     {
         Play.NewGame();
-        var warrior = GameObject.FindGameObjectsWithTag("TezcatlipocaCollider").Single(g => g.GetComponent<TDIA>().tezcatlipoca_type == TDIA.TezcatlipocaTYPE.HARD);
+        var warrior = HardWarrior;
         Shaman.transform.position = new Vector3(253, 1, 0);
         warrior.transform.eulerAngles = new Vector3(0, 180, 0);
         Host.Step(3);
@@ -149,7 +151,7 @@ public class GuardianTests
     public void AWarriorTurnsAtEveryWall()
     {
         Play.NewGame();
-        var warrior = GameObject.FindGameObjectsWithTag("TezcatlipocaCollider").Single(g => g.GetComponent<TDIA>().tezcatlipoca_type == TDIA.TezcatlipocaTYPE.HARD);
+        var warrior = HardWarrior;
         Shaman.transform.position = new Vector3(248, 1, 0);
         Host.Step(2);
         Shaman.transform.position = new Vector3(200, 1, 0);

@@ -34,6 +34,14 @@ public static class Play
         Host.Step(2);
     }
 
+    /// <summary>Runs the frames and gives the lowest and highest x the object reached.</summary>
+    public static (float min, float max) SpanX(Transform t, int frames)
+    {
+        float min = t.position.x, max = min;
+        for (int i = 0; i < frames; i++) { Host.Step(); min = System.Math.Min(min, t.position.x); max = System.Math.Max(max, t.position.x); }
+        return (min, max);
+    }
+
     public static void Press(string key) { Host.Press(key); Host.Step(); }
     public static void Click(string text) { Host.Click(text); Host.Step(2); }
     public static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
