@@ -32,13 +32,14 @@ public static class Enemies
         });
     }
 
-    /// <summary>An eagle that flies up and down between its waypoints.</summary>
+    /// <summary>An eagle of no zone that flies up and down between its waypoints.</summary>
     public static GameObject EagleUpDown(Vector3 position)
     {
         return Scenes.Make("EagleUpDown", g =>
         {
             g.transform.position = position;
             Scenes.Child(g, "EagleModel", c => { Scenes.Clips(c.AddComponent<Animation>(), "fly", "die1", "die3", "flyup", "flydown"); c.AddComponent<EagleAnimationUpDown>(); });
+            g.AddComponent<EnemyBase>();
             g.AddComponent<BoxCollider>().size = new Vector3(1.5f, 2.5f, 1.5f);
             g.AddComponent<EagleIAUpDown>();
         });
@@ -72,13 +73,14 @@ public static class Enemies
         });
     }
 
-    /// <summary>A jaguar; the simple one walks with JaguarMovementSimple.</summary>
+    /// <summary>A jaguar of no zone; the simple one walks with JaguarMovementSimple.</summary>
     public static GameObject Jaguar(Vector3 position, bool simple)
     {
         return Scenes.Make("Jaguar", g =>
         {
             g.transform.position = position;
             Scenes.Child(g, "JaguarModel", c => { Scenes.Clips(c.AddComponent<Animation>(), "idle", "idleguard", "walking", "walkingguard", "attack01", "attack02", "damage", "death"); c.AddComponent<JaguarAnimation>(); });
+            g.AddComponent<EnemyBase>();
             g.AddComponent<BoxCollider>().size = new Vector3(1.5f, 2.5f, 1.5f);
             if (simple) g.AddComponent<JaguarIASimple>(); else g.AddComponent<JaguarIA>();
         });

@@ -145,11 +145,7 @@ public static class Scenes
                 masks.maskChargeBase = Prefab("MaskChargeBase", p => { });
                 masks.maskChargeFire = Prefab("MaskChargeFire", p => { });
                 masks.MaskProjectilePrefab = controller.MaskProjectilePrefab;
-                masks.MaskProjectileFirePrefab = Prefab("MaskProjectileFire", p =>
-                {
-                    Projectile(p.AddComponent<MaskProjectileFire>());
-                    p.GetComponent<Rigidbody>().useGravity = false;
-                });
+                masks.MaskProjectileFirePrefab = Prefab("MaskProjectileFire", p => Projectile(p.AddComponent<MaskProjectileFire>()));
                 Child(c, "MaskSource", s => { s.transform.localPosition = new Vector3(1, 1, 0); s.AddComponent<MaskSourcePoint>(); });
             });
             Child(g, "Snakes", c =>
@@ -168,11 +164,11 @@ public static class Scenes
         return Prefab(name, p => { p.AddComponent<ParticleEmitter>(); p.AddComponent<JumpFX2>().activateWaitSeconds = 0.5f; });
     }
 
-    /// <summary>A thrown mask: a small box on a kinematic body, with its explosions.</summary>
+    /// <summary>A thrown mask: a small box on a body without gravity, so that it hits what it meets, with its explosions.</summary>
     static void Projectile(MonoBehaviour mask)
     {
         mask.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.5f, 0.5f, 0.5f);
-        mask.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+        mask.gameObject.AddComponent<Rigidbody>().useGravity = false;
         foreach (var f in mask.GetType().GetFields())
             if (f.FieldType == typeof(GameObject)) f.SetValue(mask, Effect(f.Name));
     }

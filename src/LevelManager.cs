@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Knows the open level's enemies (the objects with EnemyBase), puts them to sleep and wakes them by
-/// zone, forgets the dead ones and moves from level to level.
+/// zone, destroys and forgets the dead ones and moves from level to level.
 /// </summary>
 public class LevelManager : MonoBehaviour {
 
@@ -29,9 +29,13 @@ public class LevelManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Some enemies call this on every frame of their death: an id already gone is ignored.
+	/// Destroys the dead enemy of that id and forgets it. Some enemies call this on every frame of
+	/// their death: an id already gone is ignored.
 	/// </summary>
 	public void KillEnemySingle(int id) {
+		GameObject dead = listaEnemigos.enemies.Find(enemy => enemy != null && enemy.GetInstanceID() == id);
+		if (dead != null)
+			Destroy(dead);
 		listaEnemigos.enemies.RemoveAll(enemy => enemy == null || enemy.GetInstanceID() == id);
 	}
 

@@ -529,9 +529,7 @@ public class Shaman_Controller : MonoBehaviour
 		if (!snakeLoad){
 
 			float dirRay;
-			// Every yaw above 160 casts to the left. This is wider than the 160–200 window used
-			// for the explosion offset above.
-			if (Shaman_Controller.Instance.transform.eulerAngles.y > 160)
+			if (Shaman_Controller.Instance.transform.eulerAngles.y > 160 && Shaman_Controller.Instance.transform.eulerAngles.y < 200)
 				dirRay = -1f; // Izquierda
 			else
 				dirRay = 1;	  // Rrecha

@@ -43,7 +43,7 @@ public class EnemyTests
         Host.Step(50);
         Assert.InRange(mesh.alpha, 0.01f, 0.99f);
         Host.Step(100);
-        Assert.False(Known(eagle));
+        Assert.Equal((false, true, 1), (Known(eagle), eagle == null, Host.Log.Count(l => l == "Aguila muere!")));
     }
 
     [Fact]
@@ -122,6 +122,9 @@ public class EnemyTests
         Host.Step(3);
         Assert.True(Shaman.ShamanLife < 5);
         Assert.Equal(5, jaguar.GetComponent<JaguarIA>().life);
+        jaguar.SendMessage("ApplyDamage", 5);
+        Host.Step(100);
+        Assert.True(jaguar == null);
     }
 
     [Fact]

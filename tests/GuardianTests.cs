@@ -38,7 +38,7 @@ public class GuardianTests
         Vector3 dead = guardian.transform.position;
         Host.Step(100);
         Assert.Equal((GSIA.GuardianStoneStates.DIE, dead), (ia.state, guardian.transform.position));
-        Assert.False(Known(guardian));
+        Assert.True(guardian == null && !Known(guardian));
     }
 
     [Fact]
@@ -59,6 +59,13 @@ public class GuardianTests
         Host.Step(600);
         Assert.True(controller.dispenserCollider.active);
         Assert.Single(CoreManager.Level.listaEnemigos.enemies, e => e.name == "StoneGuardian(Clone)");
+
+        // A guardian grabbed as it rises is carried, and its late wake-up only logs an exception.
+        Shaman.transform.position = new Vector3(174, 1, 0);
+        Host.Step(2);
+        Play.Press("c");
+        Host.Step(20);
+        Assert.True(Shaman.snakeLoad != null && Play.Logged("Exception"));
     }
 
     [Fact]
@@ -95,7 +102,7 @@ public class GuardianTests
         statueBase.ApplyDamage(3);
         Assert.Equal((JSIA.JaguarStatueStates.DIE, 1), (ia.state, CoreManager.Gamedata.enemyKills));
         Host.Step(200);
-        Assert.False(Known(statue));
+        Assert.True(statue == null && !Known(statue));
     }
 
     [Fact]
@@ -127,7 +134,7 @@ public class GuardianTests
         tezcatlipoca.ApplyDamage(100);
         Assert.Equal((TDIA.TezcatlipocaStates.DIE, 1), (ia.state, CoreManager.Gamedata.enemyKills));
         Host.Step(300);
-        Assert.False(Known(warrior));
+        Assert.True(warrior == null && !Known(warrior));
     }
 
     [Fact]

@@ -75,7 +75,14 @@ public class PlayerActionTests
     {
         Play.NewGame();
         var stone = GameObject.Find("Stone");
-        Shaman.transform.position = new Vector3(26, 1, 0);
+        // He runs left, the camera still to his right, and turns back with a tap.
+        Shaman.transform.position = new Vector3(28, 1, 0);
+        Host.Step(100);
+        Host.SetAxis("Horizontal", -1);
+        Host.Step(15);
+        Host.SetAxis("Horizontal", 1);
+        Host.Step();
+        Host.SetAxis("Horizontal", 0);
         Host.Step(10);
         Play.Press("c");
         Host.Step(40);

@@ -93,9 +93,17 @@ public class PyramidTests
     public void AStoneOnTheBossTakesOneLifeAndTheLastOneEndsTheFight()
     {
         Play.Open(2);
-        Host.Step(5);
+        Host.Step(330);
         var qBase = Play.Find<Q_Base>("Quetzalcoatl");
-        GameObject.Find("Stone").transform.position = GameObject.Find("QCollider").transform.position;
+        var q = GameObject.Find("QCollider");
+        Play.Press("c");
+        Host.Step(40);
+        var stone = Shaman.snakeLoad.stoneController.gameObject;
+        for (int i = 0; i < 3; i++) { q.transform.position = stone.transform.position; Host.Step(); }
+        Assert.Equal((10, true), (qBase.life, stone != null));
+        Play.Press("c");
+        Host.Step(2);
+        q.transform.position = stone.transform.position;
         Host.Step(2);
         Assert.Equal((9, Q_AI.MrQStates.DAMAGE), (qBase.life, Boss.state));
         Assert.Equal(9, GameObject.FindGameObjectsWithTag("QLifeGem").Length);

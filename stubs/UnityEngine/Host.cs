@@ -178,12 +178,14 @@ namespace UnityEngine
                 var result = m.Invoke(target, args);
                 if (result is IEnumerator routine) b.StartCoroutine(routine);
             }
-            catch (TargetInvocationException e)
-            {
-                var inner = e.InnerException;
-                Print("Exception: " + inner.GetType().Name + ": " + inner.Message + " at " + inner.StackTrace?.Split('\n')[0].Trim());
-            }
+            catch (TargetInvocationException e) { Report(e.InnerException); }
             return true;
+        }
+
+        /// <summary>An exception in a script is logged, not fatal.</summary>
+        internal static void Report(Exception e)
+        {
+            Print("Exception: " + e.GetType().Name + ": " + e.Message + " at " + e.StackTrace?.Split('\n')[0].Trim());
         }
 
         internal static Type FindType(string name)

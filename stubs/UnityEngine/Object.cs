@@ -171,7 +171,10 @@ namespace UnityEngine
         {
             if (done || Time.time < waitUntil || (waitFor != null && !waitFor.done)) return;
             waitFor = null;
-            if (!routine.MoveNext()) { done = true; return; }
+            bool more;
+            try { more = routine.MoveNext(); }
+            catch (Exception e) { Host.Report(e); more = false; }  // logged, and the coroutine ends, as in Unity
+            if (!more) { done = true; return; }
             if (routine.Current is WaitForSeconds w) waitUntil = Time.time + w.seconds;
             else if (routine.Current is Coroutine c) waitFor = c;
         }

@@ -220,7 +220,7 @@ namespace UnityEngine
                     Rigidbody ba = bodies[i], bb = bodies[j];
                     if (!(a is CharacterController) && ba == null && !(b is CharacterController) && bb == null || ba != null && ba == bb || !Overlap(bounds[i], bounds[j]) || Ignored(a, b)) continue;
                     bool trigger = a.isTrigger || b.isTrigger;
-                    if (!trigger && (ba == null && bb == null || !Detects(a) || !Detects(b))) continue;
+                    if (!trigger && (!Dynamic(ba) && !Dynamic(bb) || !Detects(a) || !Detects(b))) continue;
                     if (now.Contains((b, a))) continue;
                     now.Add((a, b));
                     bool entered = !touching.Contains((a, b)) && !touching.Contains((b, a));
@@ -253,12 +253,14 @@ namespace UnityEngine
             Send(b, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
         }
         /// <summary>The rigidbody a collider belongs to: its own, or its nearest parent's. Unity reports a
-        /// contact only when one side has a rigidbody or a character controller.</summary>
+        /// trigger contact only when one side has a rigidbody or a character controller, and a collision
+        /// only when one side has a non-kinematic rigidbody.</summary>
         static Rigidbody Body(Collider c)
         {
             for (Transform t = c.transform; t != null; t = t.parent) { var body = t.GetComponent<Rigidbody>(); if (body != null) return body; }
             return null;
         }
+        static bool Dynamic(Rigidbody body) { return body != null && !body.isKinematic; }
         static void Send(Collider to, string message, object arg)
         {
             if (!to.Live) return;
