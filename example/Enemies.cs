@@ -21,8 +21,8 @@ public static class Enemies
             g.transform.position = position;
             g.AddComponent<CharacterController>();
             var mesh = g.AddComponent<EagleMesh>();
-            mesh.mesh_body = Scenes.Child(g, "EagleBody", c => c.AddComponent<SkinnedMeshRenderer>()).GetComponent<SkinnedMeshRenderer>();
-            mesh.mesh_feathers = Scenes.Child(g, "EagleFeathers", c => c.AddComponent<SkinnedMeshRenderer>()).GetComponent<SkinnedMeshRenderer>();
+            mesh.mesh_body = Scenes.Child(g, "EagleBody", c => c.AddComponent<SkinnedMeshRenderer>().material.mainTexture = new Texture()).GetComponent<SkinnedMeshRenderer>();
+            mesh.mesh_feathers = Scenes.Child(g, "EagleFeathers", c => c.AddComponent<SkinnedMeshRenderer>().material.mainTexture = new Texture()).GetComponent<SkinnedMeshRenderer>();
             Scenes.Child(g, "EagleModel", c => { Scenes.Clips(c.AddComponent<Animation>(), "fly", "damage", "death3"); c.AddComponent<EagleAnimation>(); });
             Scenes.Child(g, "EagleClaws", c => { c.AddComponent<BoxCollider>().isTrigger = true; c.AddComponent<EagleDamage>(); });
             g.AddComponent<EnemyBase>().zone = zone;

@@ -69,7 +69,7 @@ public static class Pyramid
     public static void Fight()
     {
         Scenes.Make("Floor", g => { g.AddComponent<BoxCollider>().size = new Vector3(120, 1, 10); g.transform.position = new Vector3(0, -0.5f, 0); });
-        for (int i = 0; i <= 10; i++) new GameObject("QLifeGem" + i) { tag = "QLifeGem" };
+        for (int i = 0; i < 10; i++) new GameObject("QLifeGem" + i) { tag = "QLifeGem" };
         var target = new GameObject("QLookAt").transform;
         GameObject fireDamage = null;
         var paths = new Q_Path[11];

@@ -88,8 +88,10 @@ public class EagleMesh : MonoBehaviour {
 	
 	public void setWaitState(){
 		state = MeshStates.WAIT;
-		texture_body = mesh_body.material.mainTexture;
-		texture_feathers = mesh_feathers.material.mainTexture;
+		// A hit during the flash finds the textures already removed, so only a texture still
+		// shown is kept as the original.
+		if (mesh_body.material.mainTexture != null) texture_body = mesh_body.material.mainTexture;
+		if (mesh_feathers.material.mainTexture != null) texture_feathers = mesh_feathers.material.mainTexture;
 		// Textures are removed so a plain red shows during the flash; FINISH puts them back for
 		// DAMAGE only.
 		mesh_body.material.mainTexture = null;

@@ -148,6 +148,9 @@ public class IA_Aguila : MonoBehaviour
     {
         if (OtherObject.tag == "airwaypoint")
         {
+            // A dive or pull-out is cut short here, so its tilt is undone before turning.
+            if (state > 2)
+                CharacterController.transform.Rotate(0f, 0f, +90);
             changeSide();
             Init();
         }

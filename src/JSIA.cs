@@ -102,6 +102,7 @@ public class JSIA : MonoBehaviour {
 
     public void setDamageState()
     {
+        if (state != DAMAGE_STATE) { lastState = state; }
         state = DAMAGE_STATE;
         //Play sound hurt
         CoreManager.Audio.Play(CoreManager.Audio.JSHurt, transform, 0.1f);
@@ -167,7 +168,7 @@ public class JSIA : MonoBehaviour {
 
     public void DamageBehaviour()
     {
-        setIdleState();
+        goBackState();
     }
 
     public void DieBehaviour()
@@ -187,7 +188,7 @@ public class JSIA : MonoBehaviour {
     
     public void goBackState()
     {
-        // DAMAGE is not restored; lastState is never set in this class.
+        // setDamageState saves the state it interrupts; DAMAGE itself is not restored.
         switch (lastState)
         {
             case SLEEP_STATE:

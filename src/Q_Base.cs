@@ -108,9 +108,9 @@ public class Q_Base : MonoBehaviour {
 			i.SetActiveRecursively (false);
 		}
 		
-		// The loop starts at index 1, so with life 10 it shows LifesQ[1] to LifesQ[10]; at least
-		// life + 1 gems must be tagged.
-		for(int i=1;i<life +1;i++)
+		// One gem is shown for each life: with life 10 that is LifesQ[0] to LifesQ[9], so at
+		// least life gems must be tagged.
+		for(int i=0;i<life;i++)
 		{
 			Debug.Log("VIDAs Q:" + i);
             LifesQ[i].SetActiveRecursively(true);

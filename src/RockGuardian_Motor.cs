@@ -41,8 +41,9 @@ public class RockGuardian_Motor : MonoBehaviour
 		// Apply gravity
 		ApplyGravity ();
 		
-		// Move character (CharacterController)
-		GetComponent<IA_RockGuardian>().CharacterController.Move (MoveVector * Time.deltaTime * MoveSpeed());
+		// Move character (CharacterController); the walking speed scales the horizontal motion
+		// only, so gravity pulls the same whether it stands or walks.
+		GetComponent<IA_RockGuardian>().CharacterController.Move (new Vector3 (MoveVector.x * MoveSpeed(), MoveVector.y, 0) * Time.deltaTime);
 	}
 
 	void ApplyGravity ()
@@ -63,9 +64,8 @@ public class RockGuardian_Motor : MonoBehaviour
 
 	void ApplySlide ()
 	{
-		// Sliding is only evaluated in the air; a grounded guardian keeps the previous
-		// slideDirection untouched.
-		if (GetComponent<IA_RockGuardian>().CharacterController.isGrounded) {
+		// Sliding is only evaluated on the ground; in the air the guardian does not slide.
+		if (!GetComponent<IA_RockGuardian>().CharacterController.isGrounded) {
 			return;
 		}
 			

@@ -28,14 +28,19 @@ public class EnemyTests
         Assert.Equal(EagleIA.EagleStates.IDLE, ia.state);
 
         var eagleBase = eagle.GetComponent<EagleBase>();
+        var texture = mesh.mesh_body.material.mainTexture;
         eagleBase.ApplyDamage(1);
         Host.Step(2);
         Assert.Equal(EagleIA.EagleStates.DAMAGE, ia.state);
         Assert.Equal(Color.red, mesh.mesh_body.material.color);
         Host.Step(10);
         Assert.Equal(EagleIA.EagleStates.DAMAGE, ia.state);
+        // A second hit during the flash: the textures still come back.
+        eagleBase.ApplyDamage(1);
         Host.Step(60);
         Assert.Equal(EagleIA.EagleStates.IDLE, ia.state);
+        Assert.NotNull(texture);
+        Assert.Equal(texture, mesh.mesh_body.material.mainTexture);
 
         eagleBase.ApplyDamage(3);
         eagleBase.ApplyDamage(3);
@@ -92,6 +97,17 @@ public class EnemyTests
         Assert.True(lowest < 5, "dived to " + lowest);
         Host.Step(60);
         Assert.Equal(0f, aguila.transform.eulerAngles.z, 1);
+
+        // A waypoint met in the middle of a dive leaves the bird level.
+        Shaman.transform.position = new Vector3(45, 1, 0);
+        Host.Step(2);
+        aguila.transform.position = new Vector3(86, 6, 0);
+        Shaman.transform.position = new Vector3(86, 1, 0);
+        Host.Step(3);
+        Assert.NotEqual(0f, aguila.transform.eulerAngles.z, 1);
+        aguila.transform.position = new Vector3(92, 6, 0);
+        Host.Step(5);
+        Assert.Equal(0f, aguila.transform.eulerAngles.z, 1);
     }
 
     [Fact]
@@ -101,6 +117,11 @@ public class EnemyTests
         var guardian = GameObject.Find("RockGuardian");
         var (minX, maxX) = SpanX(guardian.transform, 300);
         Assert.True(minX > 99 && maxX < 113 && maxX - minX > 6, minX + " " + maxX);
+        // Lifted while it walks, it falls by gravity alone, not by gravity times its speed.
+        float lifted = guardian.transform.position.y + 3;
+        guardian.transform.position += Vector3.up * 3;
+        Host.Step(10);
+        Assert.InRange(lifted - guardian.transform.position.y, 0.2f, 1f);
         Shaman.transform.position = guardian.transform.position + guardian.transform.right * 8;
         Vector3 before = guardian.transform.position;
         Host.Step(60);

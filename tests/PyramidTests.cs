@@ -100,7 +100,7 @@ public class PyramidTests
         Host.Step(40);
         var stone = Shaman.snakeLoad.stoneController.gameObject;
         for (int i = 0; i < 3; i++) { q.transform.position = stone.transform.position; Host.Step(); }
-        Assert.Equal((10, true), (qBase.life, stone != null));
+        Assert.Equal((10, true, 10), (qBase.life, stone != null, GameObject.FindGameObjectsWithTag("QLifeGem").Length));
         Play.Press("c");
         Host.Step(2);
         q.transform.position = stone.transform.position;
