@@ -19,6 +19,11 @@ void OnTriggerStay(Collider other)
 					
 					other.SendMessage("ReadyToHook",true);  
 				}	
+				// Turned the other way inside the trigger, the hook is no longer offered.
+				else
+				{
+					other.SendMessage("ReadyToHook",false);
+				}
 				//Si el shaman si presiona las condiciones para engancharse
 				if(Shaman.GetComponent<Shaman_Controller>().Start_Hooking)
 				{

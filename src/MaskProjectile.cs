@@ -55,21 +55,22 @@ public class MaskProjectile : MonoBehaviour {
 			PlaySound();
 		}
 		
-		if (hit.gameObject.tag == "EagleCollider") {
+		else if (hit.gameObject.tag == "EagleCollider") {
 			EagleBase eagle = hit.gameObject.GetComponent<EagleBase>();
 			eagle.ApplyDamage(1);
 			Destroy(gameObject);
 			PlaySound();
 		}
 
-		if (hit.gameObject.tag == "JaguarStatueCollider") {
+		else if (hit.gameObject.tag == "JaguarStatueCollider") {
 			JaguarStatueBase jaguarstatue = hit.gameObject.GetComponent<JaguarStatueBase>();
 			jaguarstatue.ApplyDamage(1);
 			Destroy(gameObject);
 			PlaySound();
 		}
 
-		if (!hit.gameObject.collider.isTrigger) {
+		// Any other solid collider ends the mask too; an enemy's has been handled above.
+		else if (!hit.gameObject.collider.isTrigger) {
 			PlaySound();
 			Destroy(gameObject);
 		}

@@ -33,21 +33,22 @@ public class MaskProjectileFire : MonoBehaviour
 			PlaySound();
 			UnityEngine.Object.Destroy(gameObject);
 		}
-		if(hit.gameObject.tag == "EagleCollider")
+		else if(hit.gameObject.tag == "EagleCollider")
 		{
 			EagleBase eagleBase = hit.gameObject.GetComponent<EagleBase>();
 			eagleBase.ApplyDamage(3);
 			PlaySound();
 			UnityEngine.Object.Destroy(gameObject);
 		}
-		if(hit.gameObject.tag == "JaguarStatueCollider")
+		else if(hit.gameObject.tag == "JaguarStatueCollider")
 		{
 			JaguarStatueBase jaguarStatueBase = hit.gameObject.GetComponent<JaguarStatueBase>();
 			jaguarStatueBase.ApplyDamage(3);
 			PlaySound();
 			UnityEngine.Object.Destroy(gameObject);
 		}
-		if(!hit.gameObject.collider.isTrigger)
+		// Any other solid collider ends the mask too; an enemy's has been handled above.
+		else if(!hit.gameObject.collider.isTrigger)
 		{
 			PlaySound();
 			UnityEngine.Object.Destroy(gameObject);

@@ -227,6 +227,13 @@ public class PlayerActionTests
         Shaman.transform.position = new Vector3(486, 1, 0);
         Host.Step(2);
         Assert.True(Shaman.Shaman_can_hook);
+        // Turned the other way inside the trigger, it is no longer offered.
+        Host.SetAxis("Horizontal", -1);
+        Host.Step(1);
+        Host.SetAxis("Horizontal", 0);
+        Shaman.transform.position = new Vector3(486, 1, 0);
+        Host.Step(2);
+        Assert.False(Shaman.Shaman_can_hook);
         Shaman.transform.position = new Vector3(494, 1, 0);
         Host.Step(2);
         Assert.False(Shaman.Shaman_can_hook);
