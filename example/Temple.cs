@@ -284,8 +284,8 @@ public static class Temple
     /// <summary>Scenery effects behind the play lane (z 10): textures scrolling and glowing, tints, a flickering lamp, an orbiting object and camera helpers.</summary>
     static void Scenery()
     {
-        Scenes.Make("Water", g => { g.transform.position = new Vector3(0, 0, 10); g.AddComponent<MeshRenderer>(); var m = g.AddComponent<MoveTexture>(); m.MainTex1 = true; m.scrollSpeedX1 = 1; });
-        Scenes.Make("Lava2", g => { g.transform.position = new Vector3(360, 0, 10); g.AddComponent<MeshRenderer>().materials = new[] { new Material(), new Material() }; var m = g.AddComponent<MoveTexture2>(); m.MainTex1 = true; m.scrollSpeedX1 = 1; });
+        Scenes.Make("Water", g => { g.transform.position = new Vector3(0, 0, 10); g.AddComponent<MeshRenderer>(); var m = g.AddComponent<MoveTexture>(); m.MainTex1 = m.Illumin = true; m.scrollSpeedX1 = m.scrollSpeedXI = 1; });
+        Scenes.Make("Lava2", g => { g.transform.position = new Vector3(360, 0, 10); g.AddComponent<MeshRenderer>().materials = new[] { new Material(), new Material() }; var m = g.AddComponent<MoveTexture2>(); m.MainTex1 = m.Illumin = true; m.scrollSpeedX1 = m.scrollSpeedXI = 1; });
         Scenes.Make("Glow", g => { g.transform.position = new Vector3(20, 0, 10); g.AddComponent<MeshRenderer>(); var a = g.AddComponent<AnimateTextureBase>(); a.material1 = new Material { color = Color.black }; a.material2 = new Material { color = Color.white }; a.ScaleMax = 1; a.amountScaleU = 0.05f; a.amountScaleD = 0.05f; });
         Scenes.Make("Pulse", g => { g.transform.position = new Vector3(40, 0, 10); g.AddComponent<MeshRenderer>(); g.AddComponent<ColorLerp>().colorEnd = Color.red; });
         Scenes.Make("Letters", g => { g.transform.position = new Vector3(276, 3, 10); g.AddComponent<MeshRenderer>(); g.AddComponent<Text>(); });

@@ -53,7 +53,7 @@ public class CameraMovement : MonoBehaviour {
 			currentTime -= Time.deltaTime;
 			// The fraction runs from 1 down to 0, moving from "from" to "to"; with Camera_Speed 2,
 			// after 0.5 seconds it is 0.75, a quarter of the way.
-			transform.position = Vector3.Slerp(to, from, (currentTime / Camera_Speed));
+			transform.position = Vector3.Lerp(to, from, (currentTime / Camera_Speed));
 			if(currentTime < 0){   
                 currentTime = Camera_Speed;
                 //Proximo punto

@@ -7,10 +7,10 @@ public class CheckpointEnter : MonoBehaviour {
     private bool CheckpointActive;
 
     /// <summary>
-    /// These channels are given on a 0–255 scale rather than the 0–1 scale Color uses.
+    /// These channels are given on a 0–255 scale and divided down to the 0–1 scale Color uses.
     /// </summary>
-    public Color colorStart = new Color(255, 120, 0);
-    public Color colorEnd = new Color(216, 255, 0);
+    public Color colorStart = new Color(255 / 255f, 120 / 255f, 0);
+    public Color colorEnd = new Color(216 / 255f, 255 / 255f, 0);
     public float duration = 2.0F;
 
     void Start() {

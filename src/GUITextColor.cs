@@ -13,9 +13,10 @@ public class GUITextColor : MonoBehaviour
     private void Awake()
     {
         // Alpha 0 keeps the text invisible until something fades it in. Awake runs before Start,
-        // so TextFadeInOut on the same object reads these RGB values as its originals. The font
-        // material is shared by every GUIText using that font.
-        GetComponent<GUIText>().font.material.color = new Color(red, green, blue, 0);
+        // so TextFadeInOut on the same object reads these RGB values as its originals. The text
+        // gets its own copy of the font material, so texts sharing a font keep their colours.
+        GetComponent<GUIText>().material = new Material(GetComponent<GUIText>().font.material);
+        GetComponent<GUIText>().material.color = new Color(red, green, blue, 0);
     }
 
     private void Update()

@@ -49,7 +49,8 @@ public class LazyLookAt : MonoBehaviour
     private void LateUpdate()
     {
         
-        if ((Vector3.Distance(transform.position, lookAt.position)) > nearRange)
+        // With no target the rotation is left as it is, as in FixedUpdate.
+        if (lookAt != null && (Vector3.Distance(transform.position, lookAt.position)) > nearRange)
         {
             // Each frame covers smooth x deltaTime of the remaining angle. For example, 5 x 1/60
             // is about 0.083 at 60 fps, so the turn slows as it nears the goal. lastRotation is

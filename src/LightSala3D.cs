@@ -33,12 +33,13 @@ public class LightSala3D : MonoBehaviour {
 	
 	void LightON(){
 		if(light.intensity<IluminationSala){
-			// The step grows by 0.001 every frame, so fading accelerates, and it is never reset,
-			// so later fades start faster. Intensity can overshoot the target.
+			// The step grows by 0.001 every frame, so fading accelerates; it starts again from
+			// zero once a fade is done. Intensity can overshoot the target.
 			IlumIntensity += 0.001f;				
 			light.intensity += IlumIntensity;			
 			transform.localScale += new Vector3(IlumIntensity/3,IlumIntensity/3,IlumIntensity/3);
 		}
+		else IlumIntensity = 0;
 	}
 	
 	void LightOFF(){
@@ -48,5 +49,6 @@ public class LightSala3D : MonoBehaviour {
 			// Scale shrinks by a third of the intensity step, matching growth on the way up.
 			transform.localScale -= new Vector3(IlumIntensity/3,IlumIntensity/3,IlumIntensity/3);
 		}
+		else IlumIntensity = 0;
 	}	
 }

@@ -53,9 +53,9 @@ public class MoveTexture : MonoBehaviour {
         }
         if (Illumin)
         {
-            float offsetx = Time.time * scrollSpeedX2;
-            float offsety = Time.time * scrollSpeedY2;
-            renderer.material.SetTextureOffset("_MainTex3", new Vector2(offsetx, offsety));
+            float offsetx = Time.time * scrollSpeedXI;
+            float offsety = Time.time * scrollSpeedYI;
+            renderer.material.SetTextureOffset("_Illum", new Vector2(offsetx, offsety));
         }
         if (Mask)
         {

@@ -56,12 +56,10 @@ public class MoveTexture2 : MonoBehaviour {
          float offset2 = Time.time * scrollSpeedY3;
          renderer.materials[1].SetTextureOffset("_MainTex3", new Vector2(offset1, offset2));
       }
-      // This uses the X2/Y2 speeds and writes _MainTex3. Because it runs after MainTex3, its
-      // offset wins when both are on.
       if (Illumin) {
-         float offset1 = Time.time * scrollSpeedX2;
-         float offset2 = Time.time * scrollSpeedY2;
-         renderer.materials[1].SetTextureOffset("_MainTex3", new Vector2(offset1, offset2));
+         float offset1 = Time.time * scrollSpeedXI;
+         float offset2 = Time.time * scrollSpeedYI;
+         renderer.materials[1].SetTextureOffset("_Illum", new Vector2(offset1, offset2));
       }
 
       if (Mask) {

@@ -32,7 +32,7 @@ public class Q_Movement : MonoBehaviour {
 			Vector3 to = usePath.drawingPoints[i + 1];
 			Q_LookAtController.lookAt.position = to;
 			currentTime -= Time.deltaTime;
-			transform.position = Vector3.Slerp(to, from, (currentTime / Q_Speed));
+			transform.position = Vector3.Lerp(to, from, (currentTime / Q_Speed));
 			if (currentTime < 0) {
 				currentTime = Q_Speed;
 				i = i + 1;

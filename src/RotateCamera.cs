@@ -30,16 +30,15 @@ public class RotateCamera : MonoBehaviour
     private void Update()
     {
         currentTime -= Time.deltaTime;
+        // The countdown stops at zero, so progress stays at 1 and the camera settles at the end.
+        if (currentTime < 0)
+            currentTime = 0;
 
-        // Progress reaches 1 after duration seconds and keeps growing afterwards, because nothing
-        // stops the countdown. Halfway through, x_final is (-18.20933 - 0.996474) x 0.5, about
-        // -9.6.
+        // Halfway through, x_final is (-18.20933 - 0.996474) x 0.5, about -9.6.
         x_final = (x_end - x_begin) * (1 - currentTime / duration);
         y_final = (y_end - y_begin) * (1 - currentTime / duration);
 
-        transform.localRotation = new Quaternion(transform.localRotation.x + x_final,
-                                                  transform.localRotation.y + y_final,
-                                                  transform.localRotation.z,
-                                                  transform.localRotation.w);
+        // The angles are in degrees, turned from the begin values.
+        transform.localRotation = Quaternion.Euler(x_begin + x_final, y_begin + y_final, z_begin);
     }
 }

@@ -30,13 +30,15 @@ public class TextFadeInOut : MonoBehaviour
     private void Start()
     {
         // The colour is read in Start so that it picks up a colour set by another script's Awake.
-        // Only RGB is kept; the alpha is driven by the fade.
-        origBlue = GetComponent<GUIText>().font.material.color.b;
-        origGreen = GetComponent<GUIText>().font.material.color.g;
-        origRed = GetComponent<GUIText>().font.material.color.r;
+        // Only RGB is kept; the alpha is driven by the fade. The text fades its own copy of the
+        // material, so texts sharing a font fade apart.
+        GetComponent<GUIText>().material = new Material(GetComponent<GUIText>().material);
+        origBlue = GetComponent<GUIText>().material.color.b;
+        origGreen = GetComponent<GUIText>().material.color.g;
+        origRed = GetComponent<GUIText>().material.color.r;
 
         
-        GetComponent<GUIText>().font.material.color = new Color(origRed, origGreen,origBlue, 0);
+        GetComponent<GUIText>().material.color = new Color(origRed, origGreen,origBlue, 0);
         // Offsets are authored for 1024x768. At 1920x1080, x scales by 1.875 and y by 1.40625.
         // Start runs once per enable of the component, so the scaling is applied once.
         Vector2 tmp = new Vector2((GetComponent<GUIText>().pixelOffset.x * (Screen.width / 1024f)),
@@ -77,14 +79,14 @@ public class TextFadeInOut : MonoBehaviour
     private void FadeInBehaviour()
     {
         currentTime -= Time.deltaTime;
-        float cAlpha = GetComponent<GUIText>().font.material.color.a;
+        float cAlpha = GetComponent<GUIText>().material.color.a;
         // The value read above is discarded. Alpha comes from time only. With 1 s fade and 0.25 s
         // left, alpha is 1 - 0.25 = 0.75.
         cAlpha = currentTime/fadeDuration;
         if(cAlpha > 1)
             cAlpha = 1;
 
-        GetComponent<GUIText>().font.material.color = new Color(origRed, origGreen, origBlue, (1 - cAlpha));
+        GetComponent<GUIText>().material.color = new Color(origRed, origGreen, origBlue, (1 - cAlpha));
         
         // On the frame currentTime first goes below zero, alpha is already slightly above 1 and
         // waiting starts.
@@ -97,14 +99,14 @@ public class TextFadeInOut : MonoBehaviour
     private void FadeOutBehaviour()
     {
         currentTime -= Time.deltaTime;
-        float cAlpha = guiText.font.material.color.a;
+        float cAlpha = guiText.material.color.a;
 
         // Dividing by the negative duration makes cAlpha go from 0 to 1 as time runs out. For
         // example, at -0.25 s alpha is 0.75, falling to 0 at -1 s.
         cAlpha = currentTime / (-fadeDuration);
         if(cAlpha < 0)
             cAlpha = 0;
-        GetComponent<GUIText>().font.material.color = new Color(origRed, origGreen, origBlue, (1 - cAlpha));
+        GetComponent<GUIText>().material.color = new Color(origRed, origGreen, origBlue, (1 - cAlpha));
         if (currentTime < -fadeDuration)
         {
             setUnsetState();

@@ -31,7 +31,7 @@ public class TotemFuegoBase : MonoBehaviour
 	public TotemFuegoCollider totemFuegoCollider;
 
 	public Color colorStart = Color.white;
-	public Color colorEnd = new Color(255,192,192);
+	public Color colorEnd = new Color(255 / 255f, 192 / 255f, 192 / 255f);
 	public float duration = 1f;
 
 	public float riseTime 	= 1.0f;

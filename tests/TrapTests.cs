@@ -159,13 +159,16 @@ public class TrapTests
             Assert.Equal((20f, 40f, 40), (fixedText.pixelOffset.x, fixedText.pixelOffset.y, fixedText.fontSize));
             Assert.Equal((2f, 4f, 60f, 80f), (image.pixelInset.x, image.pixelInset.y, image.pixelInset.width, image.pixelInset.height));
             Assert.Equal(60f, fixedImage.pixelInset.width);
-            Assert.InRange(text.font.material.color.a, 0f, 0.05f);
+            Assert.InRange(text.material.color.a, 0f, 0.05f);
+            // A second text of the same font that waits longer fades apart from it.
+            var second = Scenes.Make("Subtitle", g => { g.AddComponent<GUIText>().font = text.font; g.AddComponent<TextFadeInOut>().waitTime = 10; }).GetComponent<GUIText>();
             Host.Step(75);
-            Assert.InRange(text.font.material.color.a, 0.99f, 1.03f);
+            Assert.InRange(text.material.color.a, 0.99f, 1.03f);
             Assert.InRange(image.color.a, 0.99f, 1.03f);
             Host.Step(150);
-            Assert.InRange(text.font.material.color.a, -0.03f, 0.01f);
+            Assert.InRange(text.material.color.a, -0.03f, 0.01f);
             Assert.InRange(image.color.a, -0.03f, 0.01f);
+            Assert.InRange(second.material.color.a, 0.99f, 1.03f);
         }
         finally { Screen.width = 1024; Screen.height = 768; }
     }
@@ -189,6 +192,7 @@ public class TrapTests
         bool flickered = false;
         for (int i = 0; i < 60; i++) { Host.Step(); flickered |= lamp.enabled; }
         Assert.True(scroll.GetTextureOffset("_MainTex").x > 0.5f && scroll2.GetTextureOffset("_MainTex").x > 0.5f);
+        Assert.True(scroll.GetTextureOffset("_Illum").x > 0.5f && scroll2.GetTextureOffset("_Illum").x > 0.5f);
         Assert.NotEqual(Color.black, glow.color);
         Assert.NotEqual(Color.white, pulse.color);
         Assert.Equal(Color.black, dark.color);
@@ -199,6 +203,10 @@ public class TrapTests
         Assert.True(Vector3.Dot(look.transform.forward, (Shaman_Controller.Instance.transform.position - look.transform.position).normalized) > 0.99f);
         Assert.NotEqual(0f, turn.transform.localRotation.x);
         Assert.True(jump == null);
+        // After its duration the turn stays at its end angles.
+        Host.Step(200);
+        Assert.InRange(turn.transform.eulerAngles.x, 341.7f, 341.9f);
+        Assert.InRange(turn.transform.eulerAngles.y, 346f, 346.2f);
     }
 
     [Fact]

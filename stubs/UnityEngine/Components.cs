@@ -183,7 +183,9 @@ namespace UnityEngine
         public Font font;
         public int fontSize;
         public Vector2 pixelOffset;
-        public Material material = new Material();
+        Material own;
+        /// <summary>The text's own material once one is set; until then its font's.</summary>
+        public Material material { get { return own ?? font.material; } set { own = value; } }
     }
 
     public class GUITexture : GUIElement
