@@ -1,6 +1,4 @@
 using UnityEngine;
-using System;
-using System.Collections.Generic;
 
 public class DebugManager : MonoBehaviour
 {
@@ -50,28 +48,14 @@ public class DebugManager : MonoBehaviour
     /// </summary>
     private void camSwap(int currentCam)
     {
-        GameObject[] cameras;
-        cameras = GameObject.FindGameObjectsWithTag("cam");
-        foreach (GameObject cam in cameras)
-        {
-            Camera camTemp = cam.GetComponent<Camera>();
-            camTemp.enabled = false;
-        }
-        Camera MainCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
-        MainCamera.enabled = false;
+        foreach (GameObject cam in GameObject.FindGameObjectsWithTag("cam"))
+            cam.GetComponent<Camera>().enabled = false;
+        GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().enabled = false;
 
         if (currentCam == 0)
-        {
-            string nextCam = "MainCamera";
-            Camera camera2 = GameObject.FindGameObjectWithTag(nextCam).GetComponent<Camera>();
-            camera2.enabled = true;
-        }
+            GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().enabled = true;
         else
-        {
-            string nextCam = "Camera" + currentCam;
-            Camera camera2 = GameObject.Find(nextCam).GetComponent<Camera>();
-            camera2.enabled = true;
-        }
+            GameObject.Find("Camera" + currentCam).GetComponent<Camera>().enabled = true;
     }
 
     private void ShowPhysicsWorld()
@@ -81,17 +65,17 @@ public class DebugManager : MonoBehaviour
         Renderer[] ren = GameObject.FindGameObjectWithTag("PhysicWorld").GetComponentsInChildren<Renderer>();
 
         foreach (Renderer x in ren)
-            x.renderer.enabled = !x.renderer.enabled;
+            x.enabled = !x.enabled;
 
     }
 
-    private void ShowVirtualWordl()
+    private void ShowVirtualWorld()
     {
         // Same per-renderer toggle for the object tagged "VirtualWorld".
         Renderer[] ren = GameObject.FindGameObjectWithTag("VirtualWorld").GetComponentsInChildren<Renderer>();
 
         foreach (Renderer x in ren)
-            x.renderer.enabled = !x.renderer.enabled;
+            x.enabled = !x.enabled;
     }
 	
     private void show_camcontrol()
@@ -113,8 +97,6 @@ public class DebugManager : MonoBehaviour
             GUILayout.Label("Components " + Resources.FindObjectsOfTypeAll(typeof(Component)).Length);
         }
     }
-
-    private static Dictionary<String, int> ah;
 
     public void show_godcontrol()
     {

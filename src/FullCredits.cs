@@ -125,7 +125,7 @@ public class FullCredits : MonoBehaviour
 
     /// <summary>
     /// These are per-page display times in seconds. Along the chain that plays (start, pages 0 to
-    /// 29, last), the total is 2 + 126.5 + 5 = 133.5 seconds. Pages 0 to 29 are 30 x 4 s plus 1.5
+    /// 40, last), the total is 2 + 170.5 + 5 = 177.5 seconds. Pages 0 to 40 are 41 x 4 s plus 1.5
     /// (pages 6-8), 1.5 (page 19), 3 (page 28) and 0.5 (page 29).
     /// </summary>
     private float startTime = 2f;

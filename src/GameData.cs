@@ -7,7 +7,7 @@ using UnityEngine;
 public class GameData : MonoBehaviour {
 
 	public string difficulty = "normal";
-	public int currenteLevel;
+	public int currentLevel;
 	// The temple, then the pyramid top: the intro cutscene, the boss fight and the ending.
 	public string[] levels = { "temple01", "cuspide_intro", "cuspide", "cuspide_end" };
 
@@ -27,7 +27,7 @@ public class GameData : MonoBehaviour {
 	/// </summary>
 	public void NewGame(string newDifficulty) {
 		difficulty = newDifficulty;
-		currenteLevel = 0;
+		currentLevel = 0;
 		enemyKills = 0;
 		puzzles = 0;
 		shamanDeaths = 0;

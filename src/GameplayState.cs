@@ -9,9 +9,9 @@ public class GameplayState : iState {
 	public override void OnActivate ()
 	{
 		// Loads only when the open scene's name differs from the name of the current level.
-		if(Application.loadedLevelName != CoreManager.Gamedata.getLevelName(CoreManager.Gamedata.currenteLevel)){		
+		if(Application.loadedLevelName != CoreManager.Gamedata.getLevelName(CoreManager.Gamedata.currentLevel)){		
 			Debug.Log("application loadlevelname: " + Application.loadedLevelName);
-			Debug.Log("el otro: " + CoreManager.Gamedata.getLevelName(CoreManager.Gamedata.currenteLevel));
+			Debug.Log("el otro: " + CoreManager.Gamedata.getLevelName(CoreManager.Gamedata.currentLevel));
 			CoreManager.Level.LoadLevel ();
 		}
 	}

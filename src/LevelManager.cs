@@ -40,10 +40,10 @@ public class LevelManager : MonoBehaviour {
 	}
 
 	public void NextLevel() {
-		CoreManager.Gamedata.currenteLevel++;
+		CoreManager.Gamedata.currentLevel++;
 	}
 
 	public void LoadLevel() {
-		Application.LoadLevel(CoreManager.Gamedata.getLevelName(CoreManager.Gamedata.currenteLevel));
+		Application.LoadLevel(CoreManager.Gamedata.getLevelName(CoreManager.Gamedata.currentLevel));
 	}
 }

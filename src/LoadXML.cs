@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Xml;
 
 /// <summary>
-/// Load X.
+/// Reads a level's layout from XML.
 /// </summary>
 public class LoadXML : MonoBehaviour {
 	
@@ -11,7 +11,7 @@ public class LoadXML : MonoBehaviour {
 	/// </summary>
 	public void loadXML(int level, string difficulty){
 		
-		XmlDocument xmlDoc = new XmlDocument(); // xmlDoc is the new xml document.
+		XmlDocument xmlDoc = new XmlDocument();
 		// With no resolver, external DTDs and entities are not fetched.
 		xmlDoc.XmlResolver = null;
         xmlDoc.Load("level" + level + ".xml");

@@ -40,7 +40,7 @@ public class ScreenManager : MonoBehaviour {
 				GUILayout.Label("Puzzle pieces: " + data.puzzles);
 				GUILayout.Label("Deaths: " + data.shamanDeaths);
 				if (GUILayout.Button("Continue")) {
-					if (data.currenteLevel + 1 < data.levels.Length) {
+					if (data.currentLevel + 1 < data.levels.Length) {
 						CoreManager.Level.NextLevel();
 						CoreManager.Game.StartGame();
 					} else {

@@ -41,9 +41,9 @@ public class TextFadeInOut : MonoBehaviour
         GetComponent<GUIText>().material.color = new Color(origRed, origGreen,origBlue, 0);
         // Offsets are authored for 1024x768. At 1920x1080, x scales by 1.875 and y by 1.40625.
         // Start runs once per enable of the component, so the scaling is applied once.
-        Vector2 tmp = new Vector2((GetComponent<GUIText>().pixelOffset.x * (Screen.width / 1024f)),
+        Vector2 fixOffset = new Vector2((GetComponent<GUIText>().pixelOffset.x * (Screen.width / 1024f)),
                                   (GetComponent<GUIText>().pixelOffset.y * (Screen.height / 768f)));
-        GetComponent<GUIText>().pixelOffset = tmp;
+        GetComponent<GUIText>().pixelOffset = fixOffset;
         // The size follows screen height only, and the cast truncates. For example, size 20 at
         // 1080 pixels high becomes 28 (from 28.125).
         GetComponent<GUIText>().fontSize = (int) (GetComponent<GUIText>().fontSize * (Screen.height / 768f));
@@ -79,10 +79,8 @@ public class TextFadeInOut : MonoBehaviour
     private void FadeInBehaviour()
     {
         currentTime -= Time.deltaTime;
-        float cAlpha = GetComponent<GUIText>().material.color.a;
-        // The value read above is discarded. Alpha comes from time only. With 1 s fade and 0.25 s
-        // left, alpha is 1 - 0.25 = 0.75.
-        cAlpha = currentTime/fadeDuration;
+        // Alpha comes from time only. With 1 s fade and 0.25 s left, alpha is 1 - 0.25 = 0.75.
+        float cAlpha = currentTime/fadeDuration;
         if(cAlpha > 1)
             cAlpha = 1;
 
@@ -99,11 +97,9 @@ public class TextFadeInOut : MonoBehaviour
     private void FadeOutBehaviour()
     {
         currentTime -= Time.deltaTime;
-        float cAlpha = guiText.material.color.a;
-
         // Dividing by the negative duration makes cAlpha go from 0 to 1 as time runs out. For
         // example, at -0.25 s alpha is 0.75, falling to 0 at -1 s.
-        cAlpha = currentTime / (-fadeDuration);
+        float cAlpha = currentTime / (-fadeDuration);
         if(cAlpha < 0)
             cAlpha = 0;
         GetComponent<GUIText>().material.color = new Color(origRed, origGreen, origBlue, (1 - cAlpha));

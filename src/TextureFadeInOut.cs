@@ -1,13 +1,7 @@
 using UnityEngine;
 
-/// <summary>
-/// Texture fade in out.
-/// </summary>
 public class TextureFadeInOut : MonoBehaviour {
 	
-	/// <summary>
-	/// The imagen.
-	/// </summary>
 	public GUITexture Imagen;
 	
 	private float currentTime;
@@ -18,9 +12,6 @@ public class TextureFadeInOut : MonoBehaviour {
 	public float waitTime = 2f;
 	private float startDuration = 0.5f;
 	
-	/// <summary>
-	/// Awake this instance.
-	/// </summary>
 	void Awake(){
 		// Start runs for startDuration before fading in, so it is taken out of waitTime to keep
 		// the total display time at the inspector value. Example: 2 - 0.5 = 1.5 s of waiting.
@@ -31,7 +22,7 @@ public class TextureFadeInOut : MonoBehaviour {
 		
 		// pixelInset is authored for 1024x768 and scaled per axis. Example: x = 100 on a 2048-wide
 		// screen becomes 200.
-		Rect r = new Rect(
+		Rect fixInset = new Rect(
 			Imagen.pixelInset.x*(Screen.width/1024f),
 			Imagen.pixelInset.y*(Screen.height/768f),
 			Imagen.pixelInset.width*(Screen.width/1024f),
@@ -42,7 +33,7 @@ public class TextureFadeInOut : MonoBehaviour {
 		this.transform.position = Vector3.zero;
 		this.transform.localScale = Vector3.zero;
 		
-		Imagen.pixelInset=r;
+		Imagen.pixelInset=fixInset;
 		// Keeps the original RGB but starts fully transparent so nothing shows during the start
 		// delay.
 		Imagen.color = new Color(origRed,origGreen,origBlue,0);
@@ -96,10 +87,9 @@ public class TextureFadeInOut : MonoBehaviour {
 	
 	private void FadeInBehaviour(){
 		currentTime -= Time.deltaTime;
-		float alfa = Imagen.color.a;
 		// currentTime runs from fadeDuration down to 0, so the alpha of 1 - alfa rises from 0 to
 		// 1. Example: 0.25 s left of 1 s gives alpha 0.75.
-		alfa = currentTime/fadeDuration;
+		float alfa = currentTime/fadeDuration;
 		if (alfa>1){alfa=1;}
 		Imagen.color = new Color(origRed,origGreen,origBlue,1-alfa);
 		if(currentTime<0){
@@ -109,10 +99,9 @@ public class TextureFadeInOut : MonoBehaviour {
 	
 	private void FadeOutBehaviour(){
 		currentTime -= Time.deltaTime;
-		float alfa = Imagen.color.a;
 		// currentTime starts at 0 and goes negative, so alfa rises from 0 to 1 and the alpha drops
 		// from 1 to 0 over fadeDuration.
-		alfa = currentTime/(-fadeDuration);
+		float alfa = currentTime/(-fadeDuration);
 		if (alfa<0){alfa=0;}
 		Imagen.color = new Color(origRed,origGreen,origBlue,1-alfa);
 		// Fade out ends once currentTime passes -fadeDuration; after that UNSET leaves the image
@@ -130,9 +119,6 @@ public class TextureFadeInOut : MonoBehaviour {
 		}
 	}
 	
-	/// <summary>
-	/// Update this instance.
-	/// </summary>
 	void Update () {
 		switch (state) {
 		case TextureFadeInOutStates.START:

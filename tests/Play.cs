@@ -29,7 +29,7 @@ public static class Play
     public static void Open(int level)
     {
         Start();
-        CoreManager.Gamedata.currenteLevel = level;
+        CoreManager.Gamedata.currentLevel = level;
         CoreManager.Game.StartGame();
         Host.Step(2);
     }

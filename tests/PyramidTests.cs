@@ -128,7 +128,7 @@ public class PyramidTests
         Host.Step(2);
         Assert.Equal(Q_AI.MrQStates.DIE, Boss.state);
         Host.Step(110);
-        Assert.Equal(("cuspide_end", 3), (Application.loadedLevelName, CoreManager.Gamedata.currenteLevel));
+        Assert.Equal(("cuspide_end", 3), (Application.loadedLevelName, CoreManager.Gamedata.currentLevel));
         Assert.True(CoreManager.Gamedata.getBestTime("cuspide") < 300);
     }
 
