@@ -1,16 +1,10 @@
 using UnityEngine;
 
-/// <summary>
-/// Activate zone.
-/// </summary>
 public class ActivateZone : MonoBehaviour {
 	
 	public GameObject zone;
 	public int zona;
 	
-	/// <summary>
-	/// Start this instance.
-	/// </summary>
 	void Start () {
 	}
 	
@@ -18,12 +12,6 @@ public class ActivateZone : MonoBehaviour {
     void Update() { 
     }
 	
-	/// <summary>
-	/// Raises the trigger enter event.
-	/// </summary>
-	/// <param name='other'>
-	/// Other.
-	/// </param>
 	void OnTriggerEnter(Collider other) {
 		// Only the player, and only when the zone is off, so entering again does nothing.
 		if(other.gameObject.tag=="Player" && !zone.active){

@@ -20,27 +20,18 @@ public class CameraManager : MonoBehaviour {
 	/// "Camera3"), which needs a CameraFSM.
 	/// </summary>
 	public void camSwap(int currentCam ){
-		GameObject [] cameras;
-		cameras = GameObject.FindGameObjectsWithTag("cam");
-		foreach (GameObject cam in cameras)
-		{
-			Camera camTemp = cam.GetComponent<Camera>();
-			camTemp.enabled = false;
-		}
-		Camera MainCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
-		MainCamera.enabled = false;
+		foreach (GameObject cam in GameObject.FindGameObjectsWithTag("cam"))
+			cam.GetComponent<Camera>().enabled = false;
+		GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().enabled = false;
 		
 		if(currentCam == 0){
             GameObject.Find("Timer").GetComponent<LevelTimer>().setONState();
-			string nextCam = "MainCamera";
-			Camera camera2 = GameObject.FindGameObjectWithTag(nextCam).GetComponent<Camera>();
-			camera2.enabled= true;
+			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().enabled = true;
 		}else{
             GameObject.Find("Timer").GetComponent<LevelTimer>().setOFFState();
-			string nextCam = "Camera"+ currentCam;
-			Camera camera2 = GameObject.Find(nextCam).GetComponent<Camera>();
-			camera2.enabled= true;
-			camera2.gameObject.GetComponent<CameraFSM>().setAwakeState();
+			Camera camera = GameObject.Find("Camera" + currentCam).GetComponent<Camera>();
+			camera.enabled = true;
+			camera.GetComponent<CameraFSM>().setAwakeState();
 		}
 	}
 }

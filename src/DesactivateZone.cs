@@ -1,16 +1,10 @@
 using UnityEngine;
 
-/// <summary>
-/// Desactivate zone.
-/// </summary>
 public class DesactivateZone : MonoBehaviour {
 	
 	public GameObject zone;
 	public int zona;
 	
-	/// <summary>
-	/// Start this instance.
-	/// </summary>
 	void Start () {
 	}
 	
@@ -18,12 +12,6 @@ public class DesactivateZone : MonoBehaviour {
     void Update() {
     }
 	
-	/// <summary>
-	/// Raises the trigger enter event.
-	/// </summary>
-	/// <param name='other'>
-	/// Other.
-	/// </param>
 	void OnTriggerEnter(Collider other) {		
 		if(other.gameObject.tag=="Player" && zone.active){
 			// Enemies are put to sleep before the zone goes inactive: the reverse order of

@@ -30,7 +30,7 @@ void OnTriggerStay(Collider other)
 					Shaman.GetComponent<Shaman_Motor>().Gravity = 0;
 					Shaman.GetComponent<Shaman_Motor>().VerticalVelocity = 0;
 					//Animaciones con el Slash
-					Messenger<Vector3, Vector3, Vector3>.Broadcast("Shaman_Hook_Movement", transform.position , transform.parent.GetChild(1).transform.position , transform.parent.position);
+					Messenger<Vector3, Vector3, Vector3>.Broadcast("Shaman_Hook_Movement", transform.position , transform.parent.GetChild(1).position , transform.parent.position);
 					//send message con el booliano para decir que esta engancharse					
 					other.SendMessage("ShamanIsHooking" , true);
 

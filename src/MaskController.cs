@@ -84,7 +84,7 @@ public class MaskController : MonoBehaviour {
 				vectorDirection = new Vector3(1, 0, 0);
 			}
 			
-			Vector3 forceVectorDirection = Quaternion.Euler(new Vector3(rotation.eulerAngles.x, rotation.eulerAngles.y, rotation.eulerAngles.z)) * vectorDirection ;
+			Vector3 forceVectorDirection = Quaternion.Euler(rotation.eulerAngles) * vectorDirection ;
 
 			GameObject fireChargePrefab = Instantiate(maskChargeFire, Shaman_Mesh.Instance.maskController.maskSourcePoint.transform.position, Quaternion.identity) as GameObject ;
 			fireChargePrefab.transform.parent = maskSourcePoint.transform;
@@ -93,8 +93,8 @@ public class MaskController : MonoBehaviour {
 			Physics.IgnoreCollision(maskPrefab.collider, Shaman_Controller.Instance.collider);
 			// Physics is enabled so AddForce moves it. The force scales by throwForce, 1000 by
 			// default.
-			maskPrefab.gameObject.GetComponent<Rigidbody>().isKinematic = false;
-			maskPrefab.gameObject.GetComponent<Rigidbody>().AddForce(forceVectorDirection * throwForce); 
+			maskPrefab.GetComponent<Rigidbody>().isKinematic = false;
+			maskPrefab.GetComponent<Rigidbody>().AddForce(forceVectorDirection * throwForce); 
 			Shaman_Motor.Instance.AudioMaskProyectionFire();
 			MaskAmmoFire--;
 		}

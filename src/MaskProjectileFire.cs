@@ -31,31 +31,31 @@ public class MaskProjectileFire : MonoBehaviour
 			TezcatlipocaBase tezcatlipocaBase = hit.gameObject.GetComponent<TezcatlipocaBase>();
 			tezcatlipocaBase.ApplyDamage(3);
 			PlaySound();
-			UnityEngine.Object.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 		else if(hit.gameObject.tag == "EagleCollider")
 		{
 			EagleBase eagleBase = hit.gameObject.GetComponent<EagleBase>();
 			eagleBase.ApplyDamage(3);
 			PlaySound();
-			UnityEngine.Object.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 		else if(hit.gameObject.tag == "JaguarStatueCollider")
 		{
 			JaguarStatueBase jaguarStatueBase = hit.gameObject.GetComponent<JaguarStatueBase>();
 			jaguarStatueBase.ApplyDamage(3);
 			PlaySound();
-			UnityEngine.Object.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 		// Any other solid collider ends the mask too; an enemy's has been handled above.
 		else if(!hit.gameObject.collider.isTrigger)
 		{
 			PlaySound();
-			UnityEngine.Object.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 		// Destroy is deferred to the end of the frame, so the explosion still spawns at this
 		// position on every collision, whichever branch ran.
-		GameObject explosion = (GameObject)UnityEngine.Object.Instantiate(this.ExplosionPrefab,transform.position,transform.rotation);
+		GameObject explosion = (GameObject)Instantiate(ExplosionPrefab,transform.position,transform.rotation);
 		explosion.SendMessage("killSelf",1f);
 	}
 

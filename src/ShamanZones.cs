@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Shaman zones.
-/// </summary>
 public class ShamanZones : MonoBehaviour {
 	public GameObject zone1;
 	public int zone1xMin;
@@ -37,9 +34,6 @@ public class ShamanZones : MonoBehaviour {
 	
 	public GameObject zone9;
 	
-	/// <summary>
-	/// Start this instance.
-	/// </summary>
 	void Start () {
 	}
 
@@ -47,18 +41,9 @@ public class ShamanZones : MonoBehaviour {
     void Update() {
     }
 	
-	/// <summary>
-	/// Kills the zone.
-	/// </summary>
 	public void KillZone(){		
 	}
 		
-	/// <summary>
-	/// Loads the zone.
-	/// </summary>
-	/// <param name='respawnPosition'>
-	/// _respawn position.
-	/// </param>
 	public void LoadZone(Vector3 _respawnPosition){		
 		// Bounds are exclusive, and x is truncated toward zero first. Example: 773.9 counts as
 		// 773. The first matching range wins, so overlapping ranges favour the earlier zone.

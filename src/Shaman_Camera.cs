@@ -53,7 +53,7 @@ public class Shaman_Camera : MonoBehaviour
 		        Vector3 raycastHitpoint = target.position;
 		        float distance_from_below = 0.0f;
 				    RaycastHit below;
-		        if (Physics.Raycast(target.transform.position, -Vector3.up, out below))
+		        if (Physics.Raycast(target.position, -Vector3.up, out below))
 		        {
 		            raycastHitpoint = below.point;
 		            distance_from_below = below.distance;
@@ -87,7 +87,7 @@ public class Shaman_Camera : MonoBehaviour
 			Vector3 raycastHitpoint = target.position;
 			float distance_from_below = 0.0f;
 			RaycastHit below;
-			if (Physics.Raycast(target.transform.position, -Vector3.up, out below))
+			if (Physics.Raycast(target.position, -Vector3.up, out below))
 			{
 				raycastHitpoint = below.point;
 				distance_from_below = below.distance;	

@@ -171,7 +171,7 @@ public class Shaman_Controller : MonoBehaviour
 
 	void Awake()
 	{
-		CharacterController = GetComponent("CharacterController") as CharacterController;
+		CharacterController = GetComponent<CharacterController>();
 		// Set in Awake so the static Instance is assigned before any Start runs. If there is more
 		// than one shaman, the last to wake wins.
 		Instance = this;
@@ -245,11 +245,11 @@ public class Shaman_Controller : MonoBehaviour
 			//setear la piedra si la tuviera a la posición del personaje y activar el rigidbody
 			if (snakeLoad != null)
 			{
-				snakeLoad.stoneController.gameObject.transform.parent = null;
-                snakeLoad.stoneController.gameObject.transform.position = new Vector3(Shaman_Controller.Instance.transform.position.x, Shaman_Controller.Instance.transform.position.y + 1, Shaman_Controller.Instance.transform.position.z);
-				snakeLoad.stoneController.gameObject.GetComponent<Rigidbody>().isKinematic = false;
-                snakeLoad.stoneController.gameObject.GetComponent<Rigidbody>().AddForce(0, 0, 0);
-				snakeLoad.stoneController.gameObject.GetComponent<StoneController>().activoRigidbody = true;
+				snakeLoad.stoneController.transform.parent = null;
+                snakeLoad.stoneController.transform.position = new Vector3(Shaman_Controller.Instance.transform.position.x, Shaman_Controller.Instance.transform.position.y + 1, Shaman_Controller.Instance.transform.position.z);
+				snakeLoad.stoneController.GetComponent<Rigidbody>().isKinematic = false;
+                snakeLoad.stoneController.GetComponent<Rigidbody>().AddForce(0, 0, 0);
+				snakeLoad.stoneController.activoRigidbody = true;
 
 				snakeLoad.gameObject.active = true;
 				snakeLoad = null;
@@ -341,10 +341,10 @@ public class Shaman_Controller : MonoBehaviour
 		snakeLoad = hit.collider.gameObject.GetComponent<SnakeLoad>();
 		hit.collider.gameObject.active = false;
 		//desactivar rigidbody y dependecia del shaman
-		snakeLoad.stoneController.gameObject.transform.parent = this.transform;
-		snakeLoad.stoneController.gameObject.GetComponent<Rigidbody>().isKinematic = true;
-		snakeLoad.stoneController.gameObject.GetComponent<StoneController>().activoRigidbody = false;
-		snakeLoad.stoneController.gameObject.GetComponent<StoneController>().currentTimeVelocity = 2f;
+		snakeLoad.stoneController.transform.parent = this.transform;
+		snakeLoad.stoneController.GetComponent<Rigidbody>().isKinematic = true;
+		snakeLoad.stoneController.activoRigidbody = false;
+		snakeLoad.stoneController.currentTimeVelocity = 2f;
 		state = SNAKE_LOAD_INIT_STATE;
 	}
 
@@ -357,12 +357,12 @@ public class Shaman_Controller : MonoBehaviour
 
 		// A guardian is not carried itself. Its ThrowGuardian prefab is spawned at the guardian's
 		// position, and the SnakeLoad found in the spawned object's children becomes the load.
-		snakeLoad = ((GameObject)Instantiate(hit.collider.gameObject.GetComponent<GuardianStoneBase>().ThrowGuardian, gsposition.position, Quaternion.identity)).gameObject.GetComponentInChildren<SnakeLoad>();
+		snakeLoad = ((GameObject)Instantiate(hit.collider.gameObject.GetComponent<GuardianStoneBase>().ThrowGuardian, gsposition.position, Quaternion.identity)).GetComponentInChildren<SnakeLoad>();
 
-		snakeLoad.stoneController.gameObject.GetComponent<StoneController>().activoRigidbody = false;
-		snakeLoad.stoneController.gameObject.GetComponent<StoneController>().currentTimeVelocity = 2f;
-		snakeLoad.stoneController.gameObject.transform.parent = this.transform;
-		snakeLoad.stoneController.gameObject.GetComponent<Rigidbody>().isKinematic = true;
+		snakeLoad.stoneController.activoRigidbody = false;
+		snakeLoad.stoneController.currentTimeVelocity = 2f;
+		snakeLoad.stoneController.transform.parent = this.transform;
+		snakeLoad.stoneController.GetComponent<Rigidbody>().isKinematic = true;
 
 		snakeLoad.gameObject.active = false;
 
@@ -420,11 +420,11 @@ public class Shaman_Controller : MonoBehaviour
 		// Unparent first so the position set next is in world space. Kinematic must be off before
 		// AddForce, since force has no effect on a kinematic body. The push is along x only:
 		// ±SnakeThrowForce, ±1000 by default.
-		snakeLoad.stoneController.gameObject.transform.parent = null;
-		snakeLoad.stoneController.gameObject.transform.position = new Vector3(Shaman_Controller.Instance.transform.position.x, Shaman_Controller.Instance.transform.position.y + 1, Shaman_Controller.Instance.transform.position.z);
-		snakeLoad.stoneController.gameObject.GetComponent<Rigidbody>().isKinematic = false;
-		snakeLoad.stoneController.gameObject.GetComponent<Rigidbody>().AddForce(dirForce.x * SnakeThrowForce, 0, 0);
-		snakeLoad.stoneController.gameObject.GetComponent<StoneController>().activoRigidbody = true;
+		snakeLoad.stoneController.transform.parent = null;
+		snakeLoad.stoneController.transform.position = new Vector3(Shaman_Controller.Instance.transform.position.x, Shaman_Controller.Instance.transform.position.y + 1, Shaman_Controller.Instance.transform.position.z);
+		snakeLoad.stoneController.GetComponent<Rigidbody>().isKinematic = false;
+		snakeLoad.stoneController.GetComponent<Rigidbody>().AddForce(dirForce.x * SnakeThrowForce, 0, 0);
+		snakeLoad.stoneController.activoRigidbody = true;
 
 		// The SnakeLoad object stays inactive for as long as the load is carried and comes back
 		// only here or on death.

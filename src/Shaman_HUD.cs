@@ -45,29 +45,29 @@ public class Shaman_HUD : MonoBehaviour {
 			lifegems[i].SetActiveRecursively(true);
 		}
 
-		MaskInterface1.renderer.enabled = false;
-		MaskInterface2.renderer.enabled = false;
-		MaskInterface3.renderer.enabled = false;
-		MaskInterface4.renderer.enabled = false;
-		MaskInterface5.renderer.enabled = false;
+		MaskInterface1.enabled = false;
+		MaskInterface2.enabled = false;
+		MaskInterface3.enabled = false;
+		MaskInterface4.enabled = false;
+		MaskInterface5.enabled = false;
 
 		// The face is chosen inversely: life 5 shows MaskInterface1 and life 1 shows
 		// MaskInterface5. Any other value shows none.
 		switch(Shaman_Controller.Instance.ShamanLife){
 		case 1:
-			MaskInterface5.renderer.enabled = true;
+			MaskInterface5.enabled = true;
 			break;
 		case 2:
-			MaskInterface4.renderer.enabled = true;
+			MaskInterface4.enabled = true;
 			break;
 		case 3:
-			MaskInterface3.renderer.enabled = true;
+			MaskInterface3.enabled = true;
 			break;
 		case 4:
-			MaskInterface2.renderer.enabled = true;
+			MaskInterface2.enabled = true;
 			break;
 		case 5:
-			MaskInterface1.renderer.enabled = true;
+			MaskInterface1.enabled = true;
 			break;
 		case 0:
 			break;

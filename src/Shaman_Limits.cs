@@ -19,12 +19,12 @@ public class Shaman_Limits : MonoBehaviour {
 	/// Only x is clamped; y and z are kept.
 	/// </summary>
 	void LateUpdate () {
-		if (ShamanPlayer.transform.position.x < Limit_Left.transform.position.x) {
-			ShamanPlayer.transform.position = new Vector3(Limit_Left.transform.position.x, ShamanPlayer.transform.position.y, ShamanPlayer.transform.position.z);
+		if (ShamanPlayer.position.x < Limit_Left.position.x) {
+			ShamanPlayer.position = new Vector3(Limit_Left.position.x, ShamanPlayer.position.y, ShamanPlayer.position.z);
 		}
 		// Checked after the left limit, so if the two limits cross, the right limit wins.
-		if (ShamanPlayer.transform.position.x > Limit_Right.transform.position.x) {
-			ShamanPlayer.transform.position = new Vector3(Limit_Right.transform.position.x, ShamanPlayer.transform.position.y, ShamanPlayer.transform.position.z);
+		if (ShamanPlayer.position.x > Limit_Right.position.x) {
+			ShamanPlayer.position = new Vector3(Limit_Right.position.x, ShamanPlayer.position.y, ShamanPlayer.position.z);
 		}
 	}
 }

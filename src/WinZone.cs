@@ -1,16 +1,7 @@
 using UnityEngine;
 
-/// <summary>
-/// Win zone.
-/// </summary>
 public class WinZone : MonoBehaviour {
 	
-	/// <summary>
-	/// Raises the trigger enter event.
-	/// </summary>
-	/// <param name='other'>
-	/// Other.
-	/// </param>
 	void  OnTriggerEnter (Collider other){
 		if(other.gameObject.tag=="Player"){
 			//When we enter the zone, we charge the GameWinState
