@@ -1,16 +1,7 @@
 using UnityEngine;
 
-/// <summary>
-/// Column move.
-/// </summary>
 public class ColumnMove : MonoBehaviour {
 	
-	/// <summary>
-	/// Raises the trigger enter event.
-	/// </summary>
-	/// <param name='other'>
-	/// Other.
-	/// </param>
 	public void OnTriggerEnter(Collider other) {
 		if(other.CompareTag("stonecharge")){
 			// The stone, which is the parent of the tagged collider, must move faster than 0.1

@@ -65,11 +65,11 @@ public class DispenserGSController : MonoBehaviour {
 			RockGuardianInstance.transform.position = rockPosition;
 			RockGuardianInstance.transform.Rotate(Vector3.up, 0, Space.World);
 			// The prefab must already carry GuardianStoneBase; EnemyBase is added here, so the
-			// cast reads the new component.
-			RockGuardianInstance.AddComponent("EnemyBase");
-			guardianStoneBase = (GuardianStoneBase) RockGuardianInstance.GetComponent ("GuardianStoneBase");
+			// lookup below finds the new component.
+			RockGuardianInstance.AddComponent<EnemyBase>();
+			guardianStoneBase = RockGuardianInstance.GetComponent<GuardianStoneBase>();
 			guardianStoneBase.id = RockGuardianInstance.GetInstanceID();   
-			EnemyBase enemyBase = (EnemyBase) RockGuardianInstance.GetComponent("EnemyBase");  
+			EnemyBase enemyBase = RockGuardianInstance.GetComponent<EnemyBase>();  
 			enemyBase.zone = "zona"+zone;
 			enemyBase.typeEnemy= "guardianstone";
 			enemyBase.position = rockPosition;    

@@ -257,7 +257,7 @@ public class EagleIA : MonoBehaviour {
 	private void EnemyDead(){
 		Debug.Log ("Aguila muere!");
 		// The level is told by instance ID, so the ID is taken from this GameObject.
-		CoreManager.Level.KillEnemySingle(this.gameObject.GetInstanceID());
+		CoreManager.Level.KillEnemySingle(gameObject.GetInstanceID());
 	}
 
 	public void setDieState(){

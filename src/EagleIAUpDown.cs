@@ -126,6 +126,6 @@ public class EagleIAUpDown : MonoBehaviour {
 
 	private void EnemyDead(){
 		Debug.Log ("Aguila muere!");
-		CoreManager.Level.KillEnemySingle(this.gameObject.GetInstanceID());
+		CoreManager.Level.KillEnemySingle(gameObject.GetInstanceID());
 	}
 }

@@ -167,11 +167,11 @@ public class EagleMesh : MonoBehaviour {
 
 	public void setMeshVisible(bool meshActive){
 		if (meshActive) {
-			mesh_body.renderer.enabled = true;
-			mesh_feathers.renderer.enabled = true;
+			mesh_body.enabled = true;
+			mesh_feathers.enabled = true;
 		} else {
-			mesh_body.renderer.enabled = false;
-			mesh_feathers.renderer.enabled = false;
+			mesh_body.enabled = false;
+			mesh_feathers.enabled = false;
 		}
 	}
 }

@@ -7,7 +7,7 @@ using UnityEngine;
 public class FeathersShake : MonoBehaviour {
 
 
-    public enum FatherShakeStates
+    public enum FeathersShakeStates
     {
         INIT, ENABLE, DISABLE
     }
@@ -18,11 +18,11 @@ public class FeathersShake : MonoBehaviour {
     public ParticleEmitter feathersRed;
     public ParticleEmitter feathersYellow;
 
-    public FatherShakeStates state;
+    public FeathersShakeStates state;
 
-    const FatherShakeStates INIT_STATE = FatherShakeStates.INIT;
-    const FatherShakeStates ENABLE_STATE = FatherShakeStates.ENABLE;
-    const FatherShakeStates DISABLE_STATE = FatherShakeStates.DISABLE;
+    const FeathersShakeStates INIT_STATE = FeathersShakeStates.INIT;
+    const FeathersShakeStates ENABLE_STATE = FeathersShakeStates.ENABLE;
+    const FeathersShakeStates DISABLE_STATE = FeathersShakeStates.DISABLE;
 
     // Use this for initialization
     void Start()
@@ -35,29 +35,29 @@ public class FeathersShake : MonoBehaviour {
     {
         switch (state)
         {
-            case FatherShakeStates.INIT: InitBehaviour(); break;
-            case FatherShakeStates.ENABLE: EnableBehaviour(); break;
-            case FatherShakeStates.DISABLE: DisableBehaviour(); break;
+            case FeathersShakeStates.INIT: InitBehaviour(); break;
+            case FeathersShakeStates.ENABLE: EnableBehaviour(); break;
+            case FeathersShakeStates.DISABLE: DisableBehaviour(); break;
         }
     }
 
     public void setInitState()
     {
         // This does not touch the emitters. They switch off on the next Update.
-        state = FatherShakeStates.INIT;
+        state = FeathersShakeStates.INIT;
     }
 
 
     public void setEnableState()
     {
-        state = FatherShakeStates.ENABLE;
+        state = FeathersShakeStates.ENABLE;
         feathersRed.emit = true;
         feathersYellow.emit = true;
     }
 
     public void setDisableState()
     {
-        state = FatherShakeStates.DISABLE;
+        state = FeathersShakeStates.DISABLE;
         feathersRed.emit = false;
         feathersYellow.emit = false;
     }

@@ -392,8 +392,8 @@ public class GSIA : MonoBehaviour
 
 	public void GuardianStoneDestruction(){
         CoreManager.Gamedata.addEnemyKill();
-		GameObject aux = (GameObject)Instantiate (ExplosionRockPrefab, transform.position, transform.rotation);
-		aux.SendMessage ("killSelf", 1.5f);
+		GameObject explosion = (GameObject)Instantiate (ExplosionRockPrefab, transform.position, transform.rotation);
+		explosion.SendMessage ("killSelf", 1.5f);
 	}
 	
 	public void GSRangeDetect(){

@@ -17,7 +17,7 @@ public class IA_Aguila : MonoBehaviour
     private float timeNow;
 
 	void Awake() {
-        CharacterController = GetComponent("CharacterController") as CharacterController;
+        CharacterController = GetComponent<CharacterController>();
 	}
 	
 	void Start() {

@@ -27,7 +27,7 @@ public class IA_Quetzalcoatl : MonoBehaviour {
 	
 		// The motor moves through this public field, so it must be set before the motor's first
 		// update.
-		CharacterController = GetComponent("CharacterController") as CharacterController;
+		CharacterController = GetComponent<CharacterController>();
 	}
 	
 		
@@ -76,8 +76,8 @@ public class IA_Quetzalcoatl : MonoBehaviour {
 		
 		switch(state){
 		
-			case 0://Iddle
-					Iddle(); //case idle
+			case 0://Idle
+					Idle(); //case idle
 					break;
 			case 1: //case 1 atacar jugador
 					attack_player();
@@ -85,7 +85,7 @@ public class IA_Quetzalcoatl : MonoBehaviour {
 		}
 	}
 	
-	private void Iddle(){
+	private void Idle(){
 
 		// Real time since startup ignores Time.timeScale, so the timers keep running while the
 		// game is paused.

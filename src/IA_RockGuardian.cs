@@ -14,7 +14,7 @@ public class IA_RockGuardian : MonoBehaviour {
 
 	void Awake () 
 	{
-		CharacterController = GetComponent("CharacterController") as CharacterController;
+		CharacterController = GetComponent<CharacterController>();
 	}
 
 	void Start () 

@@ -266,7 +266,7 @@ public class IntroBossController : MonoBehaviour {
 	/// The moon slides along negative x at xMoonPosition units per second; zMoonPosition is not
 	/// used here.
 	/// </summary>
-	public void MomevementMoonBehaviour () {
+	public void MovementMoonBehaviour () {
 		currentTime -= Time.deltaTime;
 		moon.transform.position += new Vector3(-(xMoonPosition*Time.deltaTime), 0, 0);
 		if ( currentTime < 0) {			
@@ -292,7 +292,7 @@ public class IntroBossController : MonoBehaviour {
 	/// <summary>
 	/// The cusp explosion is hidden for the last second of the timer, before the other explosions.
 	/// </summary>
-	public void DestroyPyramidBahaviour () {
+	public void DestroyPyramidBehaviour () {
 		currentTime -= Time.deltaTime;
 		if (currentTime < 1) {
 			explosionCuspide.SetActiveRecursively(false);
@@ -309,7 +309,7 @@ public class IntroBossController : MonoBehaviour {
 	/// and feathers from 8 to 6, fire and bumped material from 6 to 5.5, and the level advances
 	/// below 2.5.
 	/// </summary>
-	public void QShowBahaviour () {
+	public void QShowBehaviour () {
 		currentTime -= Time.deltaTime;
         // If qShowTime is under 10 the first lerp starts part way; t is (10 - currentTime)/2, so 9
         // seconds left gives 0.5.
@@ -361,7 +361,7 @@ public class IntroBossController : MonoBehaviour {
 			EnableEclipseRaysBehaviour();
 			break;
 		case MOVEMENT_MOON_STATE:
-			MomevementMoonBehaviour();
+			MovementMoonBehaviour();
 			break;
 		case ENABLE_LENSFLARE_ECLIPSE_STATE:
 			LensFlareMoonBehaviour();
@@ -370,10 +370,10 @@ public class IntroBossController : MonoBehaviour {
 			EnableQuakeBehaviour();
 			break;
 		case ENABLE_DESTROY_PYRAMID_STATE:
-			DestroyPyramidBahaviour();
+			DestroyPyramidBehaviour();
 			break;
 		case Q_SHOW_STATE:
-			QShowBahaviour();
+			QShowBehaviour();
 			break;
 		case RISE_Q_STATE:
 			RiseBehaviour();

@@ -292,7 +292,7 @@ public class JSIA : MonoBehaviour {
     {
         setUnsetState();
         // Reports the kill by instance ID, after the state has already moved to UNSET.
-        CoreManager.Level.KillEnemySingle(this.gameObject.GetInstanceID());
+        CoreManager.Level.KillEnemySingle(gameObject.GetInstanceID());
     }
     
     private void Awake()

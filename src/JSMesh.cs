@@ -182,11 +182,11 @@ public class JSMesh : MonoBehaviour {
 
         if (meshActive)
         {
-            mesh_controller.renderer.enabled = true;
+            mesh_controller.enabled = true;
         }
         else
         {
-            mesh_controller.renderer.enabled = false;
+            mesh_controller.enabled = false;
         }
     }
 }

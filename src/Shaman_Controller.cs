@@ -260,7 +260,7 @@ public class Shaman_Controller : MonoBehaviour
 
 	#endregion
 
-	#region MOVEMNET_BEHAVIOUR
+	#region MOVEMENT_BEHAVIOUR
 
 	public void setSnakeAttack()
 	{

@@ -76,7 +76,7 @@ public class Snakes_Animator : MonoBehaviour {
 	    snakeState = Shaman_Controller.Instance.snakeState;
     }
     
-    // Proccess current state
+    // Process current state
     public void ProcessCurrentState(){
     	switch (snakeState) {
 	        case SHAMAN_SNAKE_READY_STATE:

@@ -145,14 +145,14 @@ public class TDIA : MonoBehaviour {
     public void setFindHomeState()
     {
         state = TezcatlipocaStates.FINDHOME;
-        LanzaMolona.GetComponent<SkinnedMeshRenderer>().renderer.enabled = true;
+        LanzaMolona.GetComponent<SkinnedMeshRenderer>().enabled = true;
     }
 
     public void setPatrolState()
     {
         state = TezcatlipocaStates.PATROL;
         currentTime = patrolTime;
-        LanzaMolona.GetComponent<SkinnedMeshRenderer>().renderer.enabled = true;
+        LanzaMolona.GetComponent<SkinnedMeshRenderer>().enabled = true;
     }
 
     public void setIdleState()
@@ -166,13 +166,13 @@ public class TDIA : MonoBehaviour {
         state = TezcatlipocaStates.ALERT;
         currentTime = alertTime;
         TDAnimationController.Alert();
-        LanzaMolona.GetComponent<SkinnedMeshRenderer>().renderer.enabled = true;
+        LanzaMolona.GetComponent<SkinnedMeshRenderer>().enabled = true;
     }
 
     public void setChaseState()
     {
         state = TezcatlipocaStates.CHASE;
-        LanzaMolona.GetComponent<SkinnedMeshRenderer>().renderer.enabled = true;
+        LanzaMolona.GetComponent<SkinnedMeshRenderer>().enabled = true;
     }
 
     public void setGuardState()
@@ -220,7 +220,7 @@ public class TDIA : MonoBehaviour {
 
     public void setDamageState()
     {
-        LanzaMolona.GetComponent<SkinnedMeshRenderer>().renderer.enabled = true; 
+        LanzaMolona.GetComponent<SkinnedMeshRenderer>().enabled = true; 
         TDMeshController.setActionDamage();
         CoreManager.Audio.Play(CoreManager.Audio.TDHurt, transform, 1.0f);
 
@@ -465,7 +465,7 @@ public class TDIA : MonoBehaviour {
     #region Commands
 
     /// <summary>
-    /// Chages to previous state
+    /// Changes to previous state
     /// </summary>
     public void goBackState()
     {
@@ -671,7 +671,7 @@ public class TDIA : MonoBehaviour {
                     middlePoint = (waypoint1.position + waypoint2.position) / 2;
                 
 			}
-			else if (waypoint2 == null && waypoint1.transform != other.transform)
+			else if (waypoint2 == null && waypoint1 != other.transform)
 			{
                 waypoint2 = other.transform;
                 if (waypoint1 != null && waypoint2 != null)
@@ -701,17 +701,14 @@ public class TDIA : MonoBehaviour {
         {
             // Hides the spear held in the hand while the thrown copy flies; chasing, alerting,
             // patrolling and taking damage show it again.
-            LanzaMolona.GetComponent<SkinnedMeshRenderer>().renderer.enabled = false;
-            Quaternion toRotation1 = Quaternion.LookRotation(lanzaAttackSource.transform.position - lanzaAttackPoint.transform.position, Vector3.up);
-            toRotation1.x = 0;
-            toRotation1.y = 0;
-            GameObject newGameObject = (GameObject)Instantiate(lanzaAttackPrefab, lanzaAttackSource.transform.position, transform.rotation);
+            LanzaMolona.GetComponent<SkinnedMeshRenderer>().enabled = false;
+            GameObject thrownLanza = (GameObject)Instantiate(lanzaAttackPrefab, lanzaAttackSource.transform.position, transform.rotation);
 
             // The spear must not hit its own thrower or its vision trigger as it spawns.
-            Physics.IgnoreCollision(newGameObject.collider, collider); 
-            Physics.IgnoreCollision(newGameObject.collider, TDRangeVisionController.collider); 
-            newGameObject.gameObject.GetComponent<Rigidbody>().isKinematic = false;
-            newGameObject.gameObject.GetComponent<Rigidbody>().mass = 3;
+            Physics.IgnoreCollision(thrownLanza.collider, collider); 
+            Physics.IgnoreCollision(thrownLanza.collider, TDRangeVisionController.collider); 
+            thrownLanza.GetComponent<Rigidbody>().isKinematic = false;
+            thrownLanza.GetComponent<Rigidbody>().mass = 3;
             float multiplier = 1f;
             // Facing uses the same 160 degree split as setDamageState; the force is applied on
             // world X only, negative when facing the other way.
@@ -720,7 +717,7 @@ public class TDIA : MonoBehaviour {
                 multiplier = -1;
             }
             
-            newGameObject.gameObject.GetComponent<Rigidbody>().AddForce(throwForce * multiplier, 0, 0);
+            thrownLanza.GetComponent<Rigidbody>().AddForce(throwForce * multiplier, 0, 0);
             CoreManager.Audio.Play(CoreManager.Audio.TDLanza, transform, 0.8f);
             // Leaving LONGATTACK here stops another spear from being spawned on the following
             // frames.

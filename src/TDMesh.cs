@@ -192,16 +192,16 @@ public class TDMesh : MonoBehaviour {
    /// </summary>
    public void setMeshVisible(bool meshActive) {
       if (meshActive) {
-         mesh_body.renderer.enabled = true;
-         mesh_feathers.renderer.enabled = true;
-         mesh_shield.renderer.enabled = true;
-         mesh_lanza.renderer.enabled = true;
+         mesh_body.enabled = true;
+         mesh_feathers.enabled = true;
+         mesh_shield.enabled = true;
+         mesh_lanza.enabled = true;
       }
       else {
-         mesh_body.renderer.enabled = false;
-         mesh_feathers.renderer.enabled = false;
-         mesh_shield.renderer.enabled = false;
-         mesh_lanza.renderer.enabled = false;
+         mesh_body.enabled = false;
+         mesh_feathers.enabled = false;
+         mesh_shield.enabled = false;
+         mesh_lanza.enabled = false;
       }
    }
 }

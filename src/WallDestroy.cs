@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Wall destroy.
-/// </summary>
 public class WallDestroy : MonoBehaviour {
 	public bool activeDestruction;
 	public GameObject WallPhysic;
@@ -11,16 +8,10 @@ public class WallDestroy : MonoBehaviour {
 	/// </summary>
 	public float currentTime = 15.0f;
 
-	/// <summary>
-	/// Start this instance.
-	/// </summary>
 	void Start () {
 		activeDestruction = false;
 	}
 	
-	/// <summary>
-	/// Update this instance.
-	/// </summary>
 	void Update () {
 		if(activeDestruction){
 			currentTime -= Time.deltaTime;
@@ -31,12 +22,6 @@ public class WallDestroy : MonoBehaviour {
 		}
 	}
 
-	/// <summary>
-	/// Raises the trigger enter event.
-	/// </summary>
-	/// <param name='other'>
-	/// Other.
-	/// </param>
 	public void OnTriggerEnter(Collider other) {		
 		if(other.CompareTag("stonecharge")){
 			// Needs the stone moving above 0.1 on both x and y, the same rule as ColumnMove.
