@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Bloque trampa.
-/// </summary>
 public class BloqueTrampa : MonoBehaviour {
 	/// <summary>
 	/// state cycles 0 idle, 1 falling, 2 shaking, 3 waiting, 4 rising, and then Init returns it to
@@ -24,9 +21,6 @@ public class BloqueTrampa : MonoBehaviour {
 	
 	public GameObject FumeShock;
 	
-	/// <summary>
-	/// Start this instance.
-	/// </summary>
 	void Start(){
 		// Movement is per frame, not per second. Falling 10 units at 0.5 takes 20 frames; rising
 		// at 0.1 takes 100.
@@ -39,9 +33,6 @@ public class BloqueTrampa : MonoBehaviour {
 		Init();
 	}
 	
-	/// <summary>
-	/// Init this instance.
-	/// </summary>
 	void Init(){
 		state = 0;
 		stateShock = 0;
@@ -50,17 +41,11 @@ public class BloqueTrampa : MonoBehaviour {
 		timeLastInterval = Time.realtimeSinceStartup;
 	}
 	
-	/// <summary>
-	/// Update this instance.
-	/// </summary>
 	void Update () {
 		Look();
 		StateBlock();
 	}
 	
-	/// <summary>
-	/// Look this instance.
-	/// </summary>
 	void Look(){
 		// Idle lasts timeAttack seconds after Init, and waiting lasts timeUp seconds after the
 		// shake ends.
@@ -110,9 +95,6 @@ public class BloqueTrampa : MonoBehaviour {
 		}
 	}
 	
-	/// <summary>
-	/// Shock this instance.
-	/// </summary>
 	void Shock(){
 		if(stateShock == 0){
 			if(space < spaceShock){
@@ -152,12 +134,6 @@ public class BloqueTrampa : MonoBehaviour {
 		}
 	}		
 	
-	/// <summary>
-	/// Raises the trigger enter event.
-	/// </summary>
-	/// <param name='other'>
-	/// Other.
-	/// </param>
 	void OnTriggerEnter(Collider other) {
 		float spaceMarginError = space - 1.7f;
 		// Only a block that is falling (state 1) does damage.

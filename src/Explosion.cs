@@ -1,26 +1,14 @@
 using UnityEngine;
 
-/// <summary>
-/// Explosion.
-/// </summary>
 public class Explosion : MonoBehaviour {
 	
 	private GameObject myParent;
 	
-	/// <summary>
-	/// Start this instance.
-	/// </summary>
 	void Start() {
 		// Needs a parent at Start; the parent has to handle both messages sent on contact.
 		myParent = transform.parent.gameObject;
 	}
 	
-	/// <summary>
-	/// Raises the trigger enter event.
-	/// </summary>
-	/// <param name='other'>
-	/// Other.
-	/// </param>
 	void OnTriggerEnter(Collider other) {
 		// Any trigger contact, not only the player, sets off the parent's destruction and
 		// explosion.

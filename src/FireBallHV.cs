@@ -154,13 +154,11 @@ public class FireBallHV : MonoBehaviour
 
         if (other.CompareTag("lava"))
         {
-            // t is this fireball's own Transform, so the fireball itself is rotated and ends at
-            // (0, 180, 0).
-            Transform t = transform;
-            t.rotation = Quaternion.Euler(90, 180, 0);
-            Instantiate(SplashVPrefab, this.transform.position, t.rotation);
-            t.rotation = Quaternion.Euler(0, 180, 0);
-            Instantiate(SplashHPrefab, this.transform.position, t.rotation);
+            // The fireball itself is rotated for each splash and ends at (0, 180, 0).
+            transform.rotation = Quaternion.Euler(90, 180, 0);
+            Instantiate(SplashVPrefab, transform.position, transform.rotation);
+            transform.rotation = Quaternion.Euler(0, 180, 0);
+            Instantiate(SplashHPrefab, transform.position, transform.rotation);
         }
     }
 }

@@ -1,45 +1,21 @@
 using UnityEngine;
 
-/// <summary>
-/// Fire script.
-/// </summary>
 public class FireScript : MonoBehaviour {
 
-	/// <summary>
-	/// The damage.
-	/// </summary>
 	private float Damage;
 	private bool activated;
 	private float currentTime;
 	
-	/// <summary>
-	/// Sets the activated.
-	/// </summary>
-	/// <param name='newVal'>
-	/// New value.
-	/// </param>
 	public void setActivated(bool newVal){
 		// Resetting the timer means the first contact after any switch does damage right away.
 		activated = newVal;
 		currentTime = 0;
 	}
 	
-	/// <summary>
-	/// Sets the damage.
-	/// </summary>
-	/// <param name='Damage'>
-	/// Damage.
-	/// </param>
 	public void setDamage(float Damage){
 		this.Damage = Damage;
 	}
 	
-	/// <summary>
-	/// Raises the trigger stay event.
-	/// </summary>
-	/// <param name='other'>
-	/// Other.
-	/// </param>
 	void OnTriggerStay(Collider other) {
 		if(activated){
 			if (other.CompareTag("Player")){

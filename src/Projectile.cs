@@ -11,7 +11,6 @@ public class Projectile: MonoBehaviour {
 
 	// Private
 	private Transform myTransform;
-	private float scale_reduction;
 	
 	
 	void Start () {
@@ -47,7 +46,7 @@ public class Projectile: MonoBehaviour {
 	void OnTriggerEnter (Collider hit) {
 		
 		// Trigger volumes are passed through. Only solid colliders stop the projectile.
-		if (!hit.collider.isTrigger) {
+		if (!hit.isTrigger) {
 			ExplosionProjectile();
 			DestructProjectile();
 			CoreManager.Audio.Play(CoreManager.Audio.TrampaGargolaHit, transform.position, 1.0f);

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Trampa bola fuego vertical.
-/// </summary>
 public class TrampaBolaFuegoVertical : MonoBehaviour {
 	
 	public float speed = 3.0f;
@@ -13,9 +10,6 @@ public class TrampaBolaFuegoVertical : MonoBehaviour {
 	
 	public GameObject SplashVPrefab;
 
-	/// <summary>
-	/// Start this instance.
-	/// </summary>
 	void Start(){
 		// Scaled once here. Example: 3 becomes 0.09 cycles per second, which is about an 11.1 s
 		// period.
@@ -23,9 +17,6 @@ public class TrampaBolaFuegoVertical : MonoBehaviour {
 		targetA = transform.position;
 	}
 	
-	/// <summary>
-	/// Update this instance.
-	/// </summary>
 	void Update () {
 		targetB = targetA + new Vector3(0, height, 0);
 		
@@ -35,12 +26,6 @@ public class TrampaBolaFuegoVertical : MonoBehaviour {
 		transform.position =  targetA * tempVar + targetB * (1.0f - tempVar);
 	}
 
-	/// <summary>
-	/// Raises the trigger enter event.
-	/// </summary>
-	/// <param name='other'>
-	/// Other.
-	/// </param>
 	void OnTriggerEnter(Collider other) {
 		if (other.CompareTag("Player")){
 			other.SendMessage("ApplyDamage", damage);

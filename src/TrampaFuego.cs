@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Trampa fuego.
-/// </summary>
 public class TrampaFuego : MonoBehaviour {
 
 	/// <summary>
@@ -26,9 +23,6 @@ public class TrampaFuego : MonoBehaviour {
 	private float fireSelloTime;
 	private float activeTime = 0.5f;
 	
-	/// <summary>
-	/// Awake this instance.
-	/// </summary>
 	void Awake(){
 		// Expects one FireScript, one ParticleOffOn and one ParticleOffOn2 among the children;
 		// Start uses all three.
@@ -37,9 +31,6 @@ public class TrampaFuego : MonoBehaviour {
 		FireParticle2 = GetComponentInChildren<ParticleOffOn2>();
 	}
 	
-	/// <summary>
-	/// Start this instance.
-	/// </summary>
 	void Start() {
 		FireParticle1.ParticleOff();
 		FireParticle2.ParticleOff();
@@ -53,16 +44,10 @@ public class TrampaFuego : MonoBehaviour {
 		}
 	}
 	
-	/// <summary>
-	/// Init this instance.
-	/// </summary>
 	void Init() {
 		timeLastInterval = Time.realtimeSinceStartup;
 	}
 	
-	/// <summary>
-	/// Update this instance.
-	/// </summary>
 	void Update () {
 		switch (SelloState) {
 		case TrampaSelloStates.SET:

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Trampa gargola.
-/// </summary>
 public class TrampaGargola : MonoBehaviour {
 	/// <summary>
 	/// Cycle: state 0 waits timeOff, then state 1 lasts timeOn and shoots every timeBalls seconds.
@@ -18,25 +15,16 @@ public class TrampaGargola : MonoBehaviour {
 	int state;
 	public float damage;
 		
-	/// <summary>
-	/// Start this instance.
-	/// </summary>
 	void Start() {
 		state = 0;
 		Init();
 	}
 	
-	/// <summary>
-	/// Init this instance.
-	/// </summary>
 	void Init() {
 		timeLastInterval = Time.realtimeSinceStartup;
 		timeShoot = Time.realtimeSinceStartup;
 	}
 	
-	/// <summary>
-	/// Update this instance.
-	/// </summary>
 	void Update () {
 		switch(state){
 		case 0 : 
@@ -48,9 +36,6 @@ public class TrampaGargola : MonoBehaviour {
 		}
 	}
 	
-	/// <summary>
-	/// Fires the off.
-	/// </summary>
 	void FireOff(){
 		if(Time.realtimeSinceStartup > timeLastInterval + timeOff){
 			state = 1;
@@ -58,9 +43,6 @@ public class TrampaGargola : MonoBehaviour {
 		}
 	}
 	
-	/// <summary>
-	/// Fires the on.
-	/// </summary>
 	void FireOn(){
 		// Example: timeOn 5, timeBalls 1, num_balls 3 gives shots at about 1, 2 and 3 s, then
 		// silence until the cycle ends.
