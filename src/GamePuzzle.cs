@@ -18,7 +18,7 @@ public class GamePuzzle : MonoBehaviour {
 	public bool LookMenuInput;
 	
 	private bool PuzzleDone;
-	private bool temp;
+	private bool startTextShown;
 	public float VelocityStartGameText;
 	private Vector3 InitStartGame;
 
@@ -82,35 +82,35 @@ public class GamePuzzle : MonoBehaviour {
 #endregion
 #region behaviours
 	// Use this for initialization
-	void Start () {//it runs once at the begining	
-		PunteroAzteca = (GameObject)GameObject.Find("Puntero");
+	void Start () {//it runs once at the beginning	
+		PunteroAzteca = GameObject.Find("Puntero");
 		Center_Puntero =  PunteroAzteca.transform.position;
 		
 		//Game Objects Selection and Pointer;
-		SelecAzteca = (GameObject)GameObject.Find("Selection");
-		SelecMenu = (GameObject)GameObject.Find("SelectionMenu");
+		SelecAzteca = GameObject.Find("Selection");
+		SelecMenu = GameObject.Find("SelectionMenu");
 		Center_SelectionMenu = SelecMenu.transform.position;
 		//Finish Effect
-		Finish_Effect = (GameObject)GameObject.Find("FinishEffect");
+		Finish_Effect = GameObject.Find("FinishEffect");
 		
 		//Look at the menu, cursor disable
 		PunteroAzteca.renderer.enabled=false;
 		
 		//Scope of horizontal/vertical Calendar
-		sizeCalendarX = ((Collider)transform.GetComponent<Collider>()).bounds.size.x;
-		sizeCalendarY = ((Collider)transform.GetComponent<Collider>()).bounds.size.y;
+		sizeCalendarX = transform.GetComponent<Collider>().bounds.size.x;
+		sizeCalendarY = transform.GetComponent<Collider>().bounds.size.y;
 
-		//Scope of Aztec calendar xom in/out proportional to it's size 
-		sizePunteroX = (float)(sizeCalendarX/FieldOfView);
-		sizePunteroY = (float)(sizeCalendarY/FieldOfView);
+		//Scope of Aztec calendar zoom in/out proportional to it's size 
+		sizePunteroX = sizeCalendarX/FieldOfView;
+		sizePunteroY = sizeCalendarY/FieldOfView;
 		
 		//Scope of horizontal/vertical menu
-		sizeMenuX = ((Collider)GameObject.Find("BoxSelectionMenu").GetComponent<Collider>()).bounds.size.x;
-		sizeMenuY = ((Collider)GameObject.Find("BoxSelectionMenu").GetComponent<Collider>()).bounds.size.y;
+		sizeMenuX = GameObject.Find("BoxSelectionMenu").GetComponent<Collider>().bounds.size.x;
+		sizeMenuY = GameObject.Find("BoxSelectionMenu").GetComponent<Collider>().bounds.size.y;
 
-		//Scope of menu xom in/out proportional to it's size 
-		sizePunteroMX = (float)(sizeMenuX/FieldOfView);
-		sizePunteroMY = (float)(sizeMenuY/FieldOfView);
+		//Scope of menu zoom in/out proportional to it's size 
+		sizePunteroMX = sizeMenuX/FieldOfView;
+		sizePunteroMY = sizeMenuY/FieldOfView;
 		
 		//Translation of the Calendar
 		t_speed = speedUP;
@@ -120,21 +120,21 @@ public class GamePuzzle : MonoBehaviour {
 		menu_option = 0;
 		
 		//Get Assets to be positionated
-		TextMenu = (GameObject)GameObject.Find("MenuText");
-		TextStartGame = (GameObject)GameObject.Find("StartGameText");
+		TextMenu = GameObject.Find("MenuText");
+		TextStartGame = GameObject.Find("StartGameText");
 		InitStartGame = TextStartGame.transform.position;
 		
-		temp = false;
+		startTextShown = false;
 		LookMenuInput=false;
 		
-		BotonExtra = (GameObject)GameObject.Find("TextDOWN");
+		BotonExtra = GameObject.Find("TextDOWN");
 		TextMenu.SetActiveRecursively(false);
 		timeOut = 6; 
 		
-		Mouse = (GameObject)GameObject.Find("MouseLook");
+		Mouse = GameObject.Find("MouseLook");
 		
 		//Get Picture to be showed in the calendar
-		Picture_Select = (GameObject)GameObject.Find("PictureSelect");
+		Picture_Select = GameObject.Find("PictureSelect");
 		Picture_Select.SetActiveRecursively(false);
 		
 		Init();
@@ -173,7 +173,7 @@ public class GamePuzzle : MonoBehaviour {
 			//it start the game when the calendar has been opened.
 			if(timeNow > timeLastInterval + timeBegin){
 				TextStartGame.SetActiveRecursively(false);
-				temp =false;
+				startTextShown =false;
 				
 				// A finished game only runs its end animations; the input and randomizing branches
 				// below are skipped until the state leaves finished.
@@ -201,9 +201,9 @@ public class GamePuzzle : MonoBehaviour {
 				}
 			}else{
 				//shows the start text until the waiting time has passed
-				if(!temp){
-					temp = true;
-					TextStartGame.SetActiveRecursively(temp);
+				if(!startTextShown){
+					startTextShown = true;
+					TextStartGame.SetActiveRecursively(startTextShown);
 				}
 				TextStartGame.transform.position = TextStartGame.transform.position + new Vector3(0,0,VelocityStartGameText);
 			}
@@ -358,7 +358,7 @@ public class GamePuzzle : MonoBehaviour {
 		{
 			PunteroAzteca.renderer.enabled = false;
 			setOriginal();
-			GameState = GamePuzzle.StateGame.finished;
+			GameState = StateGame.finished;
   			AnimateState = AnimateGame.AnimateFINISH;
 			Finish_Effect.GetComponent<FinishEffect>().state = FinishEffect.EffectState.start; 
 			return;
@@ -404,7 +404,7 @@ public class GamePuzzle : MonoBehaviour {
 					SelecAzteca.transform.position+=new Vector3(velocityTranslation, 0f, 0f);
 					PunteroAzteca.transform.position+=new Vector3(velocityTranslation/FieldOfView,0f,0f);
 				}
-				if(((MouseLook)transform.GetComponent<MouseLook>()).enabled)
+				if(transform.GetComponent<MouseLook>().enabled)
 				{
 					transform.GetComponent<MouseLook>().LookHorizontal(SelecAzteca,PunteroAzteca,velocityMouse,FieldOfView);
 					transform.GetComponent<MouseLook>().PieceHorizontal(selection,velocityMouse);
@@ -418,7 +418,7 @@ public class GamePuzzle : MonoBehaviour {
 					SelecAzteca.transform.position+=new Vector3(-velocityTranslation, 0f, 0f);
 					PunteroAzteca.transform.position-=new Vector3(velocityTranslation/FieldOfView,0f,0f);
 				}
-				if(((MouseLook)transform.GetComponent<MouseLook>()).enabled)
+				if(transform.GetComponent<MouseLook>().enabled)
 				{
 					transform.GetComponent<MouseLook>().LookHorizontal(SelecAzteca,PunteroAzteca,velocityMouse,FieldOfView);
 					transform.GetComponent<MouseLook>().PieceHorizontal(selection,velocityMouse);
@@ -434,7 +434,7 @@ public class GamePuzzle : MonoBehaviour {
 					SelecAzteca.transform.position+=new Vector3(0f, velocityTranslation, 0f);
 					PunteroAzteca.transform.position+=new Vector3(0f,velocityTranslation/FieldOfView,0f);
 				}
-				if(((MouseLook)transform.GetComponent<MouseLook>()).enabled)
+				if(transform.GetComponent<MouseLook>().enabled)
 				{
 					transform.GetComponent<MouseLook>().LookVertical(SelecAzteca,PunteroAzteca,velocityMouse,FieldOfView);
 					transform.GetComponent<MouseLook>().PieceVertical(selection,velocityMouse);
@@ -449,7 +449,7 @@ public class GamePuzzle : MonoBehaviour {
 					SelecAzteca.transform.position-=new Vector3(0f, velocityTranslation, 0f);
 					PunteroAzteca.transform.position-=new Vector3(0f,velocityTranslation/FieldOfView,0f);
 				}
-				if(((MouseLook)transform.GetComponent<MouseLook>()).enabled)
+				if(transform.GetComponent<MouseLook>().enabled)
 				{
 					transform.GetComponent<MouseLook>().LookVertical(SelecAzteca,PunteroAzteca,velocityMouse,FieldOfView);
 					transform.GetComponent<MouseLook>().PieceVertical(selection,velocityMouse);
@@ -487,7 +487,7 @@ public class GamePuzzle : MonoBehaviour {
 					SelecAzteca.transform.position+=new Vector3(velocityTranslation, 0f, 0f);
 					PunteroAzteca.transform.position+=new Vector3(velocityTranslation/FieldOfView,0f,0f);
 				}
-				if(((MouseLook)transform.GetComponent<MouseLook>()).enabled)
+				if(transform.GetComponent<MouseLook>().enabled)
 				{
 					transform.GetComponent<MouseLook>().LookHorizontal(SelecAzteca,PunteroAzteca,velocityMouse,FieldOfView);
 				}
@@ -499,7 +499,7 @@ public class GamePuzzle : MonoBehaviour {
 					SelecAzteca.transform.position+=new Vector3(-velocityTranslation, 0f, 0f);
 					PunteroAzteca.transform.position+=new Vector3(-velocityTranslation/FieldOfView,0f,0f);
 				}
-				if(((MouseLook)transform.GetComponent<MouseLook>()).enabled)
+				if(transform.GetComponent<MouseLook>().enabled)
 				{
 					transform.GetComponent<MouseLook>().LookHorizontal(SelecAzteca,PunteroAzteca,velocityMouse,FieldOfView);
 				}
@@ -512,7 +512,7 @@ public class GamePuzzle : MonoBehaviour {
 					SelecAzteca.transform.position+=new Vector3(0f, velocityTranslation, 0f);
 					PunteroAzteca.transform.position+=new Vector3(0f,velocityTranslation/FieldOfView,0f);
 				}
-				if(((MouseLook)transform.GetComponent<MouseLook>()).enabled)
+				if(transform.GetComponent<MouseLook>().enabled)
 				{
 					transform.GetComponent<MouseLook>().LookVertical(SelecAzteca,PunteroAzteca,velocityMouse,FieldOfView);
 				}
@@ -525,7 +525,7 @@ public class GamePuzzle : MonoBehaviour {
 					SelecAzteca.transform.position+=new Vector3(0f, -velocityTranslation, 0f);
 					PunteroAzteca.transform.position+=new Vector3(0f,-velocityTranslation/FieldOfView,0f);
 				}
-				if(((MouseLook)transform.GetComponent<MouseLook>()).enabled)
+				if(transform.GetComponent<MouseLook>().enabled)
 				{
 					transform.GetComponent<MouseLook>().LookVertical(SelecAzteca,PunteroAzteca,velocityMouse,FieldOfView);
 				}

@@ -1,19 +1,10 @@
 using UnityEngine;
 
-/// <summary>
-/// Particle off on.
-/// </summary>
 public class ParticleOffOn : MonoBehaviour {
 	
-	/// <summary>
-	/// Start this instance.
-	/// </summary>
 	void Start () {
 	}
 	
-	/// <summary>
-	/// Update this instance.
-	/// </summary>
 	void Update () {
 	}
 

@@ -1,19 +1,10 @@
 using UnityEngine;
 
-/// <summary>
-/// Particle off on2.
-/// </summary>
 public class ParticleOffOn2 : MonoBehaviour {
 	
-	/// <summary>
-	/// Start this instance.
-	/// </summary>
 	void Start () {
 	}
 	
-	/// <summary>
-	/// Update this instance.
-	/// </summary>
 	void Update () {
 	}
 

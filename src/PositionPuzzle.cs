@@ -44,7 +44,7 @@ public class PositionPuzzle : MonoBehaviour {
 		}
 	}
 	
-	//Get the position and rotation where certa properly the puzzle
+	//Get the position and rotation where the piece fits in the assembled puzzle
 	public void getOriginalTransform(){
 		o_positionx = transform.position.x;
 		o_positiony = transform.position.y;
@@ -70,7 +70,7 @@ public class PositionPuzzle : MonoBehaviour {
 		transform.rotation = Quaternion.Euler(o_rotationx, o_rotationy, o_rotationz);
 	}
 	
-	//translate the puzzle to the position without certiosilicidad
+	//translate the piece to its scattered position
 	public void TranslateToRandom(){
 		float velocidad = 0.1f;
 		// Within exact of the target, the axis snaps and stops. Example: target x 5 and current
@@ -105,7 +105,7 @@ public class PositionPuzzle : MonoBehaviour {
 		
 		if(animatedTY){
 			//--------------------
-			//Calculate axis and movement yaxix
+			//Calculate axis and movement y axis
 			if(transform.position.y > r_positiony){
 				if((r_positiony + exact) > transform.position.y){
 					transform.position = new Vector3(transform.position.x, r_positiony, transform.position.z);	
@@ -128,7 +128,7 @@ public class PositionPuzzle : MonoBehaviour {
 			//--------------------
 		}
 		
-		//Stop the transtimation
+		//Stop the translation
 		if(!animatedTX && !animatedTY){
 			animatedT = false;
 		}
@@ -167,7 +167,7 @@ public class PositionPuzzle : MonoBehaviour {
 			
 		}
 		
-		//Stop the transtimation
+		//Stop the translation
 		if(!animatedRX && !animatedRY){
 			animatedR = false;
 		}
