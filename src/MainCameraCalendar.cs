@@ -134,7 +134,7 @@ public class MainCameraCalendar : MonoBehaviour {
 					LightOfWalls.GetComponent<LightWalls>().state = LightWalls.LightState.LightUp;
 					// After ExitTheWall, Zoom triggers only light the walls, so a leaving camera
 					// is not pulled back.
-					if(ExitWall == false){
+					if(!ExitWall){
 						// All five zoom triggers use the CamWall1 pose.
 						transform.position = GameObject.Find ("CamWall1").transform.position;
 						transform.rotation = GameObject.Find ("CamWall1").transform.rotation;

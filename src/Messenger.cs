@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -72,7 +73,7 @@ public enum MessengerMode {
 /// Sends a message by name, with three arguments, to every listener of that name.
 /// </summary>
 static public class Messenger<T, U, V> {
-	private static System.Collections.Generic.Dictionary<string, Delegate> eventTable = new System.Collections.Generic.Dictionary<string, Delegate>();
+	private static Dictionary<string, Delegate> eventTable = new Dictionary<string, Delegate>();
 	// A message nobody listens to is dropped without a word.
 	private const MessengerMode DEFAULT_MODE = MessengerMode.DONT_REQUIRE_LISTENER;
 

@@ -22,7 +22,7 @@ public class StoneController : MonoBehaviour {
 	void Update () {		
 		// The break-apart countdown runs only while activoRigidbody is true; Awake starts it
 		// false.
-		if(activoRigidbody == true) {
+		if(activoRigidbody) {
 			if (gameObject.GetComponent<Rigidbody>().velocity.x <= 0.1f && gameObject.GetComponent<Rigidbody>().velocity.x >= -0.1f){
 				if (gameObject.GetComponent<Rigidbody>().velocity.y <= 0.1f && gameObject.GetComponent<Rigidbody>().velocity.y >= -0.1f){
 					// Counts only frames where both x and y speed lie within ±0.1, so the stone

@@ -187,10 +187,5 @@ namespace UnityEngine
         {
             Print("Exception: " + e.GetType().Name + ": " + e.Message + " at " + e.StackTrace?.Split('\n')[0].Trim());
         }
-
-        internal static Type FindType(string name)
-        {
-            return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name) ?? a.GetType("UnityEngine." + name)).FirstOrDefault(t => t != null);
-        }
     }
 }

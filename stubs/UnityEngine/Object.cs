@@ -80,10 +80,8 @@ namespace UnityEngine
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Light light { get { return GetComponent<Light>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
-        public GUIText guiText { get { return GetComponent<GUIText>(); } }
         public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(string type) { return gameObject.GetComponent(type); }
         public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() where T : Component { return gameObject.GetComponentsInChildren<T>(); }
         public bool CompareTag(string t) { return gameObject.CompareTag(t); }
@@ -265,11 +263,9 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         internal Component AddComponent(Type type) { return Attach((Component)Activator.CreateInstance(type, true), true); }
-        public Component AddComponent(string type) { return AddComponent(Host.FindType(type)); }
 
         internal Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
         public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-        public Component GetComponent(string type) { var t = Host.FindType(type); return t == null ? null : GetComponent(t); }
         internal List<T> GetComponents<T>() where T : Component
         {
             var found = new List<T>();
