@@ -13,7 +13,6 @@ public class SpineProjectile : MonoBehaviour {
     public float LifeProjectile;
 
     private Transform myTransform;
-    float scale_reduction;
     public GameObject explosionPrefab;
 
     public GameObject spineMesh;
